@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using CommonClasses;
+using Jalvotia.CommonClasses;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -11,14 +11,26 @@ using Newtonsoft.Json.Linq;
     // create instance of cUserInfo
     var userInfo = APIClasses.cUserInfo.fromObject(obj);
  */
-namespace CommonClasses
+namespace Jalvotia.CommonClasses
 {
-    public class APIClasses
+    namespace APIClasses
     {
 
         // request errors are 
         //   - from restapi:  message contains function = null  etc. on "throw new Error"
         //   - local (timeout etc): thrown on error from RestClient.Execute().. error
+        /// <summary>
+        /// What the auth/isActive check answers in the error field of its cReturnObject.
+        /// </summary>
+        public enum AuthErrorEnum
+        {
+            OK = 0,
+            WrongCredentials = 1,
+            UserNotActive = 2,
+            UserInDifferentRegion = 3,
+            Unknown = 4
+        }
+
         public class cReturnObject
         {
             /// <summary>
@@ -29,6 +41,36 @@ namespace CommonClasses
             public string @object = null;
 
             public cReturnObject() { }
+
+            /// <summary>
+            /// No error means OK; an error that names no AuthErrorEnum value gives Unknown.
+            /// </summary>
+            public AuthErrorEnum GetAuthError()
+            {
+                AuthErrorEnum authError;
+                if (string.IsNullOrEmpty(error))
+                {
+                    return AuthErrorEnum.OK;
+                }
+                if (Enum.TryParse(error, out authError) && Enum.IsDefined(typeof(AuthErrorEnum), authError))
+                {
+                    return authError;
+                }
+                return AuthErrorEnum.Unknown;
+            }
+
+            /// <summary>
+            /// Reads one property of the JSON held in object; "" when there is none.
+            /// </summary>
+            public string GetObjectPropertyAsString(string name)
+            {
+                if (string.IsNullOrEmpty(@object))
+                {
+                    return "";
+                }
+                JToken value = JObject.Parse(@object)[name];
+                return value == null ? "" : value.ToString();
+            }
         }
 
         public class cBearerToken

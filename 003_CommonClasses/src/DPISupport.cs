@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-namespace CommonClasses
+namespace Jalvotia.CommonClasses
 {
     public class DpiSupport
     {

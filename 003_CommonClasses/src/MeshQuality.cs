@@ -1,4 +1,4 @@
-namespace CommonClasses
+namespace Jalvotia.CommonClasses
 {
     public class MeshQuality
     {

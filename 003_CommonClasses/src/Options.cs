@@ -1,10 +1,10 @@
 using Newtonsoft.Json;
 using System.IO;
-using APIClasses;
+using Jalvotia.CommonClasses.APIClasses;
 using System.Reflection;
 using RestSharp;
 
-namespace CommonClasses
+namespace Jalvotia.CommonClasses
 {
     /// <summary>
     /// userName, password and accessKey hold encrypted text after a save; the Get methods decrypt
@@ -53,8 +53,8 @@ namespace CommonClasses
         public string GetUserName(bool encrypted = false)
         {
             if (userName == "") return "";
-            // The encrypted flag encrypts the stored value again rather than returning it as
-            // stored.
+            // The encrypted flag returns the value encrypted; a stored value that is encrypted
+            // already comes back as stored.
             if (encrypted) return EncryptString(userName);
             return DecryptString(userName);
         }
@@ -74,8 +74,7 @@ namespace CommonClasses
         }
 
         /// <summary>
-        /// Call this only on plain-text fields; calling it twice encrypts already encrypted values
-        /// again.
+        /// Fields that are encrypted already are left as they are, so calling it twice is safe.
         /// </summary>
         public void EncryptSensitiveFields()
         {

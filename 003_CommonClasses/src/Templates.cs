@@ -4,12 +4,12 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
-using APIClasses;
+using Jalvotia.CommonClasses.APIClasses;
 using Newtonsoft.Json;
 using System.Windows.Forms;
 
 
-namespace CommonClasses
+namespace Jalvotia.CommonClasses
 {
     public class Application
     {

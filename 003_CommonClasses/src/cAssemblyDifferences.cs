@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace CommonClasses
+namespace Jalvotia.CommonClasses
 {
     /// <summary>
     /// Result of compareAssembly and compareRootVersions. The version dictionaries are keyed by

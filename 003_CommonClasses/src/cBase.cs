@@ -1,7 +1,7 @@
 using System;
 using System.Numerics;
 
-namespace CommonClasses
+namespace Jalvotia.CommonClasses
 {
     public class cBase
     {

@@ -3,9 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using Newtonsoft.Json;
 using System.Numerics;
-using recFM;
 
-namespace CommonClasses
+namespace Jalvotia.CommonClasses
 {
     /// <summary>
     /// A node in a component tree. rootReference places this item in its parent and children are
@@ -192,13 +191,13 @@ namespace CommonClasses
 
         /// <summary>
         /// Rewrites childVersionId through the whole subtree to the version's versionLatestId when
-        /// that is not "". Every childVersionId met must be a key in rootVersions, or the lookup
+        /// that is set. Every childVersionId met must be a key in rootVersions, or the lookup
         /// throws.
         /// </summary>
         public void replaceVersions(cPartOrAssembly comp, Dictionary<string,cRootVersion> rootVersions)
         {
             cRootVersion oldVersion = rootVersions[comp.rootReference.childVersionId];
-            if(oldVersion.versionLatestId != "")
+            if(!string.IsNullOrEmpty(oldVersion.versionLatestId))
             {
                 comp.rootReference.childVersionId = oldVersion.versionLatestId;
             }

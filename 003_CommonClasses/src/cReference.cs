@@ -1,8 +1,7 @@
 using System;
-using CommonClasses;
-using CommonControls;
+using Jalvotia.CommonClasses;
 using System.Numerics; //add a reference to System.Numerics.Vectors.dll this can be found in the nugit V4.4.1
-namespace CommonClasses
+namespace Jalvotia.CommonClasses
 {
 	/// <summary>
 	/// Places one child version inside a parent version using a transform string.

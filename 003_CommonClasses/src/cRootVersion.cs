@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using CommonControls;
-using recFM;
 
-namespace CommonClasses
+namespace Jalvotia.CommonClasses
 {
     /// <summary>
     /// One stored version of a component. compareRootVersions sets versionLatestId to an existing

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-namespace CommonClasses
+namespace Jalvotia.CommonClasses
 {
     /// <summary>
     /// Numbering template in which the text inside one [..] pair is the start value and the text

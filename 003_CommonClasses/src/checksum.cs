@@ -1,6 +1,6 @@
 using System;
 
-namespace CommonClasses
+namespace Jalvotia.CommonClasses
 {
     /// <summary>
     /// Holds mass properties in millimetre-based units so checksums from different CAD unit

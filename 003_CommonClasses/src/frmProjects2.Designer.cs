@@ -1,4 +1,4 @@
-namespace CommonClasses
+namespace Jalvotia.CommonClasses
 {
     partial class frmProjects2
     {

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using Newtonsoft.Json;
 
-namespace CommonClasses
+namespace Jalvotia.CommonClasses
 {
     public partial class frmProjects2 : Form
     {
@@ -1123,7 +1123,7 @@ namespace CommonClasses
 
         private void pbHeader_Click(object sender, EventArgs e)
         {
-            WebClient.GotoDashboard(options.General.serverType);
+            WebClient.GotoDashboard(options.General.serverType, "");
         }
 
         private void chkSeperateMultibody_CheckedChanged(object sender, EventArgs e)

@@ -1,0 +1,285 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Jalvotia.CommonClasses;
+using Jalvotia.CommonControls;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Jalvotia.Tests
+{
+    public class CommonClassesTests
+    {
+        static cObj TwoMaterialObj()
+        {
+            cObj obj = new cObj("Body", new double[] { 0, 0, 0, 10, 10, 10 }, new Checksum(), false);
+            obj.geometry.AddVertex(new cVertex(0, 0, 0));
+            obj.geometry.AddVertex(new cVertex(10, 0, 0));
+            obj.geometry.AddVertex(new cVertex(0, 10, 0));
+            obj.geometry.AddVertex(new cVertex(0, 0, 10));
+            cMaterial red = obj.materials.AddMaterial(new cMaterial("Red", new cColour(1.0, 0, 0, 1)), false, false);
+            red.AddFaceSplit("Face_0");
+            red.AddFace(new cTriangularFace(new List<int> { 1, 2, 3 }));
+            cMaterial green = obj.materials.AddMaterial(new cMaterial("Green", new cColour(0, 1.0, 0, 1)), false, false);
+            green.AddFaceSplit("Face_1");
+            green.AddFace(new cTriangularFace(new List<int> { 1, 2, 4 }));
+            return obj;
+        }
+
+        [Fact]
+        public void ToDracoWritesADracoFileForAnObjWithTwoMaterials()
+        {
+            string folder = CADFileIO.GetTempFolder();
+            cRootVersion version = new cRootVersion();
+            Assert.True(CADFileIO.ToDraco(folder, TwoMaterialObj(), version, 0, 0, 0, 0, 3, false));
+
+            Assert.Equal("DRACO", version.versionDataType);
+            Assert.Equal(version.versionId + ".drc", version.versionDracoData);
+            Assert.True(version.versionDracoDataSize > 0);
+            Assert.Equal(version.versionDracoDataSize, (int)new FileInfo(Path.Combine(folder, version.versionDracoData)).Length);
+            string obj = File.ReadAllText(Path.Combine(folder, version.versionId + ".obj"));
+            Assert.Contains("usemtl Red\ng Face_0\nf 1 2 3", obj);
+            Assert.Contains("usemtl Green\ng Face_1\nf 1 2 4", obj);
+            Assert.Contains("newmtl Green\nKd 0 1 0", version.versionMtlData);
+        }
+
+        [Fact]
+        public void ToDracoFromTextAndToDracoTestEncodeInTheirFolders()
+        {
+            string objText = TwoMaterialObj().ToObj(false, false, false);
+            cRootVersion version = new cRootVersion();
+            Assert.True(CADFileIO.ToDraco(objText, version));
+            string drc = Path.Combine(CADFileIO.GetJalvotiaFolder(), version.versionId + ".drc");
+            Assert.True(File.Exists(drc));
+            Assert.False(File.Exists(Path.ChangeExtension(drc, ".obj")));
+
+            string objFile = Path.Combine(CADFileIO.GetTempFolder(), "test.obj");
+            string drcFile = Path.Combine(CADFileIO.GetTempFolder(), "test.drc");
+            File.WriteAllText(objFile, objText);
+            File.Delete(drcFile);
+            // ToDracoTest always answers false, but it does encode.
+            Assert.False(CADFileIO.ToDracoTest(objFile, drcFile));
+            Assert.True(File.Exists(drcFile));
+        }
+
+        [Fact]
+        public void JalvotiaFolderFallsBackToTempWhenItCannotBeMade()
+        {
+            string home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            string folder = Path.Combine(home, "Jalvotia");
+            string moved = folder + ".moved";
+            Directory.CreateDirectory(folder);
+            Directory.Move(folder, moved);
+            File.WriteAllText(folder, "a file where the folder should be");
+            CADFileIO.folderWriteable = null;
+            try
+            {
+                Assert.Equal(CADFileIO.GetTempFolder(), CADFileIO.GetJalvotiaFolder());
+                Assert.False(CADFileIO.folderWriteable);
+            }
+            finally
+            {
+                File.Delete(folder);
+                Directory.Move(moved, folder);
+                CADFileIO.folderWriteable = null;
+            }
+            Assert.Equal(folder, CADFileIO.GetJalvotiaFolder().Replace('\\', '/'));
+        }
+
+        [Fact]
+        public void OptionsSaveAndLoadKeepCredentialsEncrypted()
+        {
+            JalvotiaOptions options = new JalvotiaOptions();
+            options.General.userName = "user@example.com";
+            options.General.password = "secret";
+            options.General.accessKey = "0f8fad5b-d9cb-469f-a165-70867728950e";
+            options.Save();
+            // A second save, as every options change in the dialogs makes, leaves them readable.
+            options.Save();
+
+            string json = File.ReadAllText(Path.Combine(CADFileIO.GetJalvotiaFolder(), "options.json"));
+            Assert.DoesNotContain("user@example.com", json);
+            Assert.DoesNotContain("secret", json);
+            Assert.DoesNotContain("0f8fad5b", json);
+
+            JalvotiaOptions loaded = JalvotiaOptions.Load();
+            Assert.Equal("user@example.com", loaded.General.GetUserName());
+            Assert.Equal("secret", loaded.General.GetPassword());
+            Assert.Equal("0f8fad5b-d9cb-469f-a165-70867728950e", loaded.General.GetAccessKey());
+        }
+
+        [Fact]
+        public void HashStringIsStableAndGivesAGuidOnRequest()
+        {
+            Assert.Equal(cHash.HashString("Part1Default"), cHash.HashString("Part1Default"));
+            Assert.NotEqual(cHash.HashString("Part1Default"), cHash.HashString("Part1Other"));
+            Guid guid;
+            Assert.True(Guid.TryParse(cHash.HashString("Part1Default", true), out guid));
+        }
+
+        static cRootPartOrAssembly NumberedAssembly()
+        {
+            cRootPartOrAssembly root = TestHelpers.Assembly("R", "A");
+            cPartOrAssembly sub = TestHelpers.AddPart(root, root, "B", "1,0,0,0,0,1,0,0,0,0,1,0,0,0,0,1");
+            TestHelpers.AddPart(root, sub, "C", "1,0,0,0,0,1,0,0,0,0,1,0,0,0,0,1");
+            TestHelpers.AddPart(root, sub, "D", "1,0,0,0,0,1,0,0,0,0,1,0,0,0,0,1");
+            TestHelpers.AddPart(root, root, "E", "1,0,0,0,0,1,0,0,0,0,1,0,0,0,0,1");
+            return root;
+        }
+
+        static string Numbers(cPartOrAssembly node)
+        {
+            string numbers = node.rootReference.name + "=" + node.rootReference.itemNumber;
+            if (node.children != null)
+            {
+                foreach (cPartOrAssembly child in node.children)
+                {
+                    numbers += " " + Numbers(child);
+                }
+            }
+            return numbers;
+        }
+
+        [Fact]
+        public void GenerateIdsNumbersFlatAndNested()
+        {
+            cRootPartOrAssembly flat = NumberedAssembly();
+            flat.GenerateIds("[1]", "", ".", true);
+            Assert.Equal("Root=1 A=1 B=2 C=3 D=4 E=5", Numbers(flat));
+
+            cRootPartOrAssembly nested = NumberedAssembly();
+            nested.GenerateIds("[01]", "[A]", "-", false);
+            Assert.Equal("Root=A A=01 B=A C=A-01 D=A-02 E=02", Numbers(nested));
+        }
+
+        [Fact]
+        public void SchemaCountsNumbersWithTheirWidthAndLettersPastZ()
+        {
+            cSchema numbers = new cSchema("P-[008]-X");
+            Assert.Equal("P-008-X", numbers.GetNextValue());
+            Assert.Equal("P-009-X", numbers.GetNextValue());
+            Assert.Equal("P-010-X", numbers.GetNextValue());
+
+            cSchema letters = new cSchema("[Y]");
+            Assert.Equal("Y", letters.GetNextValue());
+            Assert.Equal("Z", letters.GetNextValue());
+            Assert.Equal("ZA", letters.GetNextValue());
+        }
+
+        [Fact]
+        public void CompareAssemblyFindsAddedRemovedAndMovedChildren()
+        {
+            cRootPartOrAssembly stored = TestHelpers.Assembly("R", "Bolt", "Nut", "Plate");
+            cRootPartOrAssembly sent = TestHelpers.Assembly("R", "Bolt", "Nut", "Washer");
+            sent.children[1].rootReference.transform = "1,0,0,0,0,1,0,0,0,0,1,0,5,0,0,1";
+            sent.rootVersions["RBolt"].versionCadChecksum = "changed";
+
+            cAssemblyDifferences differences = sent.compareAssembly(stored, null);
+
+            Assert.Equal(new[] { "Washer" }, differences.addedChildren.Select(r => r.name));
+            Assert.Equal(new[] { "Plate" }, differences.removedChildren.Select(r => r.name));
+            Assert.Equal(new[] { "Nut" }, differences.movedChildren.Select(r => r.name));
+            Assert.Equal(new[] { "RBolt" }, differences.changedVersions.Keys);
+            Assert.Equal(2, sent.rootVersions["RBolt"].versionNumber);
+            Assert.Equal(new[] { "RWasher" }, differences.addedVersions.Keys);
+            // Versions that did not change point at the stored ones; the others keep their own.
+            Assert.Equal(new[] { "RBolt", "RNut", "RWasher" }, sent.children.Select(c => c.rootReference.childVersionId));
+        }
+
+        [Fact]
+        public void ChecksumScalesByUnitAndAddsStrings()
+        {
+            Checksum metres = new Checksum();
+            metres.SetValues(0.000001, 0.0006, new double[] { 0.001, 0.002, 0.003 }, eUnits.m);
+            Assert.Equal("1000000000|600000000|1000000|2000000|3000000", metres.ToChecksumString(6, 6, 6));
+
+            Checksum centimetres = new Checksum();
+            centimetres.SetValues(1, 1, new double[] { 1, 0, 0 }, eUnits.cm);
+            Assert.Equal("1000000000000|10000000000|100000000|0|0", centimetres.ToChecksumString(6, 6, 6));
+
+            Checksum millimetres = new Checksum();
+            millimetres.SetValues(2, 3, new double[] { 4, 5, 6 }, eUnits.mm);
+            Assert.Equal("4 5 6", millimetres.CentreOfMassToString());
+
+            // The transform's sum is added to the volume field only.
+            Assert.Equal("3000011|22|33", Checksum.AddChecksumStrings("1|2|3", "10|20|30", "1,2"));
+        }
+
+        [Fact]
+        public void AssemblyCompareDialogMatchesAutomaticallyAndBySelection()
+        {
+            cRootPartOrAssembly sent = TestHelpers.Assembly("SENT", "Bolt-1", "Nut-1", "Washer-1");
+            cRootPartOrAssembly stored = TestHelpers.Assembly("STORED", "Bolt-1", "Nut-1", "Plate-1");
+            using (frmAssemblyCompare2 form = new frmAssemblyCompare2(sent, stored, new Jalvotia.CommonClasses.APIClasses.cProject { name = "P" }, true, 0))
+            {
+                form.Show();
+                MultiSelectTreeview left = TestHelpers.Field<MultiSelectTreeview>(form, "treeView1");
+                MultiSelectTreeview right = TestHelpers.Field<MultiSelectTreeview>(form, "treeView2");
+                Assert.Equal("MATCHED COMPS: 3\nUNMATCHED COMPS: 1", TestHelpers.Field<RichTextBox>(form, "rtAssy1").Text);
+                TreeNode washer = left.Nodes[0].Nodes[2];
+                TreeNode plate = right.Nodes[0].Nodes[1];
+                Assert.Equal(System.Drawing.Color.LightGreen, left.Nodes[0].Nodes[0].BackColor);
+                Assert.Null(((cPartOrAssembly)washer.Tag).matchedComponent);
+
+                left.SelectedNodes = new List<TreeNode> { washer };
+                right.SelectedNodes = new List<TreeNode> { plate };
+                TestHelpers.Field<Button>(form, "btnMatchSelected").PerformClick();
+                Assert.Same(plate.Tag, ((cPartOrAssembly)washer.Tag).matchedComponent);
+                Assert.Equal("MATCHED COMPS: 4\nUNMATCHED COMPS: 0", TestHelpers.Field<RichTextBox>(form, "rtAssy1").Text);
+
+                TestHelpers.Field<Button>(form, "btnUnmatch").PerformClick();
+                Assert.Null(((cPartOrAssembly)washer.Tag).matchedComponent);
+                Assert.Null(((cPartOrAssembly)plate.Tag).matchedComponent);
+                // Deselected, the node gets back the default colour of an unmatched node.
+                left.ClearSelectedNodes();
+                Assert.Equal(new TreeNode().BackColor, washer.BackColor);
+
+                left.SelectedNodes = new List<TreeNode> { washer };
+                right.SelectedNodes = new List<TreeNode> { plate };
+                TestHelpers.Field<Button>(form, "btnMatchSelected").PerformClick();
+                cRootPartOrAssembly merged = form.GetMergedAssembly();
+                Assert.Equal(stored.id, merged.id);
+                Assert.Equal(stored.children[0].rootReference.id, merged.children[0].rootReference.id);
+                Assert.Equal(stored.children[2].rootReference.id, merged.children[2].rootReference.id);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void AdvancedOptionsOfTheProjectDialogAreSaved()
+        {
+            JalvotiaOptions options = new JalvotiaOptions();
+            using (frmProjects2 form = new frmProjects2(options, new Server(), null, null, null, false))
+            {
+                form.Show();
+                TestHelpers.Field<CheckBox>(form, "chkUseScreen").Checked = false;
+                TestHelpers.Field<CheckBox>(form, "chkSurface").Checked = true;
+                TestHelpers.Field<CheckBox>(form, "chkIncludeProperties").Checked = true;
+                TestHelpers.Field<CheckBox>(form, "chkViewInJalvotia").Checked = false;
+                form.Close();
+            }
+            JObject saved = JObject.Parse(File.ReadAllText(Path.Combine(CADFileIO.GetJalvotiaFolder(), "options.json")));
+            Assert.False((bool)saved["MeshQuality"]["UseScreenQuality"]);
+            Assert.True((bool)saved["MeshQuality"]["IncludeSurfaceBodies"]);
+            Assert.True((bool)saved["General"]["includeProperties"]);
+            Assert.False((bool)saved["General"]["viewInJalvotia"]);
+        }
+
+        [Fact]
+        public void ProgressCancelIsReported()
+        {
+            using (frmProgress progress = new frmProgress())
+            {
+                progress.Show();
+                progress.SetTotalProgress("[1/2] ", 1, 2);
+                progress.SetCurrentProgress("[3/2] ", 3, 2);
+                Assert.False(progress.IsCancelClicked());
+                TestHelpers.Field<Button>(progress, "btnCancel").PerformClick();
+                Assert.True(progress.IsCancelClicked());
+                progress.Close();
+            }
+        }
+    }
+}

@@ -2,7 +2,6 @@ using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swconst;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using static Jalvotia.CommonClasses.cMesh;
 using Jalvotia.CommonClasses;
 
 namespace Jalvotia
@@ -14,7 +13,7 @@ namespace Jalvotia
         {
             List<cObj> ret = new List<cObj>();
             cObj result = null;
-            string material = GetMaterialFromComponent(comp);
+            cMaterial material = GetMaterialFromComponent(comp);
             result = new cObj(
                     comp.Name,
                     swFunctions.GetBoundingBox((ModelDoc2)null, scale, comp),

@@ -7,7 +7,7 @@ using Jalvotia.CommonClasses;
 
 namespace Jalvotia
 {
-	internal class swFunctions
+	internal partial class swFunctions
 	{
 		// сделано 5 июня 2023
 		// не используем, т.к. данной функции нет версии метода GetCustomInfoValue для Веба

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swconst;
-using SolidWorksTools;
 
 namespace Jalvotia
 {

@@ -1,12 +1,9 @@
 using System;
 using Jalvotia.CommonClasses;
-using static Jalvotia.CommonClasses.cLogging;
 using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swconst;
-using static Jalvotia.CommonClasses.Tesselate;
 using System.Windows.Forms;
 using System.Linq;
-using static Jalvotia.UI_Forms.cFormAddIn;
 
 namespace Jalvotia
 {

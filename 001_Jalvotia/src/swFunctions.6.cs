@@ -11,7 +11,6 @@ using System.IO;
 using Application = SolidWorks.Interop.sldworks.SldWorks;
 using System.Configuration;
 using Jalvotia.CommonClasses.APIClasses;
-using static Jalvotia.CommonClasses.CommonFunctions;
 
 namespace Jalvotia
 {

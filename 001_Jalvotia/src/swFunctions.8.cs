@@ -65,8 +65,8 @@ namespace Jalvotia
                         
                         edgeList.Add(new cEdge(vertex3, vertex4,
                             vertex1, vertex2,
-                            uMin: uMin, uMax: uMax,
-                            parameter: parameter));
+                            startAngle: uMin, endAngle: uMax,
+                            radius: parameter));
                     }
 
                 }

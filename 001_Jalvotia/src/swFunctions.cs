@@ -107,7 +107,7 @@ namespace Jalvotia
                 double[] dims = new double[] { bBox[3] - bBox[0], bBox[4] - bBox[1], bBox[5] - bBox[2] };
                 double volume = dims[0] * dims[1] * dims[2];
                 double surface = (dims[0] * dims[1] * 2) + (dims[0] * dims[2] * 2) + (dims[1] * dims[2] * 2);
-                sum.SetValues(volume, surface, new double[] { dims[0] / 2, dims[1] / 2, dims[2] / 2 }, eUnits.Meters);
+                sum.SetValues(volume, surface, new double[] { dims[0] / 2, dims[1] / 2, dims[2] / 2 }, eUnits.m);
             }
             return sum;
         }
@@ -122,7 +122,7 @@ namespace Jalvotia
                 double[] dims = new double[] { mass[0], mass[1], mass[2] };
                 double volume = mass[4];
                 double surface = mass[5];
-                sum.SetValues(volume, surface, dims, eUnits.Meters);
+                sum.SetValues(volume, surface, dims, eUnits.m);
             }
             return sum;
         }
@@ -133,9 +133,9 @@ namespace Jalvotia
             if (modDoc != null)
             {
                 MassProperty mass = modDoc.Extension.CreateMassProperty();
-                // System units keep the values in metres, matching the eUnits.Meters tag.
+                // System units keep the values in metres, matching the eUnits.m tag.
                 mass.UseSystemUnits = true;
-                sum.SetValues(mass.Volume, mass.SurfaceArea, mass.CenterOfMass, eUnits.Meters);
+                sum.SetValues(mass.Volume, mass.SurfaceArea, mass.CenterOfMass, eUnits.m);
             }
             return sum;
         }

@@ -97,10 +97,11 @@ namespace Jalvotia.Tests
 
             cProject stored = Assert.Single(server.GetProjectsByCadId(assembly.id));
             Assert.Equal(project.id, stored.id);
-            Assert.Equal(3, stored.cadVersion);
-            Assert.Equal(0.5, stored.cadScaleFactor);
+            Assert.Equal(assembly.id, stored.cadId);
             cRootPartOrAssembly latest = server.GetLatestAssembly(assembly.id, project.id, false);
             Assert.Equal(project.id, latest.projectId);
+            Assert.Equal(3, latest.version);
+            Assert.Equal(0.5, latest.scaleFactor);
             Assert.Equal(new[] { "Bolt-1", "Nut-1" }, latest.children.Select(c => c.rootReference.name));
             Assert.Null(server.GetLatestAssembly(assembly.id, project.id, true).children);
         }

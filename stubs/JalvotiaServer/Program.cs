@@ -155,9 +155,21 @@ IResult Projects(HttpRequest request, Func<JsonObject, bool> filter)
     {
         return Results.Unauthorized();
     }
+    // A light-weight list leaves out the CAD version and scale: the add-in reads them from the
+    // latest assembly when it needs them.
+    bool lightWeight = request.Query["lightWeight"].ToString().Equals("true", StringComparison.OrdinalIgnoreCase);
     lock (gate)
     {
-        return Results.Json(new JsonArray(projects.Where(p => (string)p["userId"] == (string)user["email"] && filter(p)).Select(p => p.DeepClone()).ToArray()));
+        return Results.Json(new JsonArray(projects.Where(p => (string)p["userId"] == (string)user["email"] && filter(p)).Select(p =>
+        {
+            JsonObject project = (JsonObject)p.DeepClone();
+            if (lightWeight)
+            {
+                project.Remove("cadVersion");
+                project.Remove("cadScaleFactor");
+            }
+            return project;
+        }).ToArray()));
     }
 }
 

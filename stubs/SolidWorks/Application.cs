@@ -147,7 +147,7 @@ namespace SolidWorks.Interop.sldworks
                 AssemblyDoc assembly = new AssemblyDoc();
                 doc = assembly;
                 ReadDocument(doc, path, file);
-                assembly.root = new Component2 { model = assembly, name = Path.GetFileNameWithoutExtension(path), ReferencedConfiguration = doc.activeConfiguration };
+                assembly.root = new Component2 { model = assembly, path = path, name = Path.GetFileNameWithoutExtension(path), ReferencedConfiguration = doc.activeConfiguration };
                 nextComponentId = 0;
                 AddComponents(assembly.root, file, Path.GetDirectoryName(path));
             }
@@ -184,16 +184,19 @@ namespace SolidWorks.Interop.sldworks
         {
             foreach (JObject entry in file["components"] ?? new JArray())
             {
+                // A component whose file is missing stays in the tree without a model.
+                string componentFile = Path.GetFullPath(Path.Combine(folder, (string)entry["file"]));
                 Component2 component = new Component2
                 {
                     parent = parent,
                     name = (string)entry["name"],
                     id = ++nextComponentId,
-                    model = Load(Path.GetFullPath(Path.Combine(folder, (string)entry["file"]))),
+                    path = componentFile,
+                    model = File.Exists(componentFile) ? Load(componentFile) : null,
                     hidden = (bool?)entry["hidden"] ?? false,
                     materialValues = Numbers(entry["colour"])
                 };
-                component.ReferencedConfiguration = (string)entry["configuration"] ?? component.model.activeConfiguration;
+                component.ReferencedConfiguration = (string)entry["configuration"] ?? (component.model == null ? "Default" : component.model.activeConfiguration);
                 double[] transform = Numbers(entry["transform"]);
                 if (transform != null)
                 {

@@ -9,6 +9,7 @@ namespace SolidWorks.Interop.sldworks
     public class Component2
     {
         internal ModelDoc2 model;
+        internal string path;
         internal Component2 parent;
         internal List<Component2> children = new List<Component2>();
         internal MathTransform placement = MathTransform.Identity();
@@ -45,7 +46,7 @@ namespace SolidWorks.Interop.sldworks
 
         public string GetPathName()
         {
-            return model.GetPathName();
+            return path;
         }
 
         public MathTransform Transform2
@@ -59,7 +60,8 @@ namespace SolidWorks.Interop.sldworks
         }
 
         /// <summary>
-        /// Suppressed and lightweight components have no model loaded.
+        /// Suppressed and lightweight components have no model loaded, nor have components whose
+        /// file is missing.
         /// </summary>
         public ModelDoc2 GetModelDoc2()
         {
@@ -132,7 +134,7 @@ namespace SolidWorks.Interop.sldworks
 
         internal IEnumerable<double[]> Triangles()
         {
-            if (suppression == (int)swComponentSuppressionState_e.swComponentSuppressed)
+            if (suppression == (int)swComponentSuppressionState_e.swComponentSuppressed || model == null)
             {
                 return Enumerable.Empty<double[]>();
             }

@@ -1,0 +1,302 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Jalvotia.CommonClasses;
+using Jalvotia.CommonClasses.APIClasses;
+using SolidWorks.Interop.sldworks;
+using Xunit;
+
+namespace Jalvotia.Tests
+{
+    /// <summary>
+    /// "Send to Jalvotia" as the user runs it: the host loads the add-in and runs its command, the
+    /// user answers the add-in's windows, the server replacement takes the upload.
+    /// </summary>
+    [Collection("Server")]
+    public class SendTests : IDisposable
+    {
+        readonly SldWorks app = new SldWorks();
+        readonly SwAddin addin = new SwAddin();
+        readonly DialogDriver driver = new DialogDriver();
+        readonly string name = "Send " + Guid.NewGuid().ToString().Substring(0, 8);
+
+        public SendTests()
+        {
+            APICalls.GetSolidWorksVersion = "http://localhost:8080/plugins/jalvotia-solidWorks-addin.txt";
+            CADFileIO.folderWriteable = null;
+            JalvotiaOptions options = new JalvotiaOptions();
+            options.General.serverType = Server.ServerTypeEnum.LOCAL;
+            options.General.firstTimeRun = false;
+            options.Save();
+            addin.ConnectToSW(app, 1);
+        }
+
+        public void Dispose()
+        {
+            addin.DisconnectFromSW();
+            driver.Dispose();
+        }
+
+        /// <summary>
+        /// Opens a copy of the model under a name of its own, so that it is in no project yet.
+        /// </summary>
+        void Open(string model)
+        {
+            string copy = Path.Combine(Path.GetDirectoryName(AddinTests.DataPath(model)), Path.GetFileNameWithoutExtension(model) + "-" + Guid.NewGuid().ToString().Substring(0, 8) + Path.GetExtension(model));
+            File.Copy(AddinTests.DataPath(model), copy);
+            int errors = 0, warnings = 0;
+            Assert.NotNull(app.OpenDoc6(copy, 0, 0, "", ref errors, ref warnings));
+            File.Delete(copy);
+        }
+
+        /// <summary>
+        /// Signs in on the project dialog's login tab.
+        /// </summary>
+        static void SignIn(Form form, string email, string password)
+        {
+            LoginTab(form);
+            TestHelpers.Field<TextBox>(form, "txtEmail").Text = email;
+            TestHelpers.Field<TextBox>(form, "txtPassword").Text = password;
+            TestHelpers.Field<Button>(form, "btnLogin").PerformClick();
+        }
+
+        /// <summary>
+        /// Names a new project and presses CREATE.
+        /// </summary>
+        static void Create(Form form, string projectName)
+        {
+            TestHelpers.Field<TextBox>(form, "txtName").Text = projectName;
+            TestHelpers.Field<Button>(form, "btnOK").PerformClick();
+        }
+
+        static cProject Project(string projectName, string email = "user@example.com")
+        {
+            return ServerTests.SignedIn(email).GetProjects().SingleOrDefault(p => p.name == projectName);
+        }
+
+        static cRootPartOrAssembly Latest(cProject project, string email = "user@example.com")
+        {
+            return ServerTests.SignedIn(email).GetLatestAssembly(project.cadId, project.id, false);
+        }
+
+        static void LoginTab(Form form)
+        {
+            TestHelpers.Field<TabControl>(form, "tabControl1").SelectedTab = TestHelpers.Field<TabPage>(form, "tabLogin");
+        }
+
+        static void SignOut(Form form)
+        {
+            LoginTab(form);
+            Click(form, "btnLogout");
+        }
+
+        static void Click(Form form, string button)
+        {
+            TestHelpers.Field<Button>(form, button).PerformClick();
+        }
+
+        static bool Visible(Form form, string control)
+        {
+            return TestHelpers.Field<Control>(form, control).Visible;
+        }
+
+        [Fact]
+        public void SendingThePartUploadsItsBodiesToANewProject()
+        {
+            driver.On("Jalvotia", form => { SignIn(form, "user@example.com", "secret"); Create(form, name); })
+                  .On("Browse to component", DialogResult.No);
+            Open("multibody.sldprt");
+            app.RunMenuItem("Send to Jalvotia");
+
+            cProject project = Project(name);
+            Assert.NotNull(project);
+            cRootPartOrAssembly sent = Latest(project);
+            Assert.Equal(1, sent.version);
+            Assert.Equal(new[] { "Body", "Body2", "Hidden" }, sent.children.Select(c => c.rootReference.name.Split('-').Last()));
+            Assert.All(sent.children, c => Assert.Equal("DRACO", sent.rootVersions[c.rootReference.childVersionId].versionDataType));
+            Assert.Contains("Browse to component", driver.Shown);
+        }
+
+        [Fact]
+        public void LoadingAddsTheCommandAndUnloadingSignsOut()
+        {
+            Assert.Same(addin, app.MenuItems["Send to Jalvotia"].Key);
+            Assert.Equal("SendToJalvotia", app.MenuItems["Send to Jalvotia"].Value);
+            swFunctions.server.SetServerType(Server.ServerTypeEnum.LOCAL);
+            swFunctions.server.Login("user@example.com", "secret");
+            Assert.True(swFunctions.server.IsLoggedIn());
+
+            addin.DisconnectFromSW();
+            Assert.False(swFunctions.server.IsLoggedIn());
+        }
+
+        [Fact]
+        public void SendingTheAssemblyUploadsItsTree()
+        {
+            driver.On("Jalvotia", form => { SignIn(form, "user@example.com", "secret"); Create(form, name); })
+                  .On("Browse to component", DialogResult.No);
+            Open("top.sldasm");
+            app.RunMenuItem("Send to Jalvotia");
+
+            cRootPartOrAssembly sent = Latest(Project(name));
+            Assert.Equal(new[] { "Bracket-1", "Bracket-2", "Frame-1", "Cover-1" }, sent.children.Select(c => c.rootReference.name));
+            Assert.Equal(sent.children[0].rootReference.childVersionId, sent.children[1].rootReference.childVersionId);
+            Assert.Equal("Frame-1/Rail-1", sent.children[2].children.Single().rootReference.name);
+            Assert.Contains("Sending to Jalvotia", driver.Shown);
+        }
+
+        [Fact]
+        public void CancelInTheProgressWindowStopsTheSend()
+        {
+            driver.On("Jalvotia", form => { SignIn(form, "user@example.com", "secret"); Create(form, name); })
+                  .On("Sending to Jalvotia", form => Click(form, "btnCancel"));
+            Open("top.sldasm");
+            app.RunMenuItem("Send to Jalvotia");
+
+            Assert.Equal("", Project(name).cadId);
+            Assert.DoesNotContain("Browse to component", driver.Shown);
+        }
+
+        [Fact]
+        public void ConversionErrorsAreAskedAbout()
+        {
+            driver.On("Jalvotia", form => { SignIn(form, "user@example.com", "secret"); Create(form, name); })
+                  .On("File Errors", DialogResult.No);
+            // The assembly refers to a part file that is missing.
+            Open("broken.sldasm");
+            app.RunMenuItem("Send to Jalvotia");
+
+            Assert.Contains("File Errors", driver.Shown);
+            Assert.Equal("", Project(name).cadId);
+        }
+
+        [Fact]
+        public void CustomPropertiesAreSentWhenIncluded()
+        {
+            JalvotiaOptions options = JalvotiaOptions.Load();
+            options.General.includeProperties = true;
+            options.Save();
+            driver.On("Jalvotia", form => { SignIn(form, "user@example.com", "secret"); Create(form, name); })
+                  .On("Browse to component", DialogResult.No);
+            Open("multibody.sldprt");
+            app.RunMenuItem("Send to Jalvotia");
+
+            cRootPartOrAssembly sent = Latest(Project(name));
+            cRootVersion root = sent.rootVersions[sent.rootReference.childVersionId];
+            Assert.Equal("Configuration", root.versionProperties["Description"]);
+            Assert.Equal("Jalvotia", root.versionProperties["Maker"]);
+            Assert.Equal("String", sent.versionProperties["Description"]);
+        }
+
+        [Fact]
+        public void SignInFailsWithAWrongPasswordAndSavedCredentialsSignInByThemselves()
+        {
+            driver.On("Jalvotia", form =>
+            {
+                SignIn(form, "user@example.com", "wrong");
+                Assert.True(Visible(form, "rtStatusFail"));
+                SignIn(form, "user@example.com", "secret");
+                Create(form, name);
+            }).On("Browse to component", DialogResult.No);
+            Open("bracket.sldprt");
+            app.RunMenuItem("Send to Jalvotia");
+            Assert.NotNull(Project(name));
+
+            // The next send starts signed in; signing out returns to the login tab.
+            string title = null, afterLogout = null;
+            driver.On("Jalvotia", form =>
+            {
+                title = form.Text;
+                SignOut(form);
+                afterLogout = form.Text;
+                Click(form, "btnCancel");
+            });
+            Open("multibody.sldprt");
+            app.RunMenuItem("Send to Jalvotia");
+            Assert.Equal("Jalvotia [user@example.com]", title);
+            Assert.Equal("Jalvotia", afterLogout);
+            Assert.False(swFunctions.server.IsLoggedIn());
+        }
+
+        [Fact]
+        public void AnAccessKeySignsIn()
+        {
+            bool enabledForText = true;
+            string title = null;
+            driver.On("Jalvotia", form =>
+            {
+                TextBox key = TestHelpers.Field<TextBox>(form, "txtAccessKey");
+                key.Text = "not-a-key";
+                enabledForText = TestHelpers.Field<Button>(form, "btnLoginWithKey").Enabled;
+                key.Text = ServerTests.Key;
+                TestHelpers.Field<RadioButton>(form, "rdoAccessKey").Checked = true;
+                Click(form, "btnLoginWithKey");
+                title = form.Text;
+                Create(form, name);
+            }).On("Browse to component", DialogResult.No);
+            Open("bracket.sldprt");
+            app.RunMenuItem("Send to Jalvotia");
+
+            Assert.False(enabledForText);
+            Assert.Equal("Jalvotia [Using Access Key]", title);
+            Assert.NotNull(Latest(Project(name)));
+        }
+
+        [Fact]
+        public void AUserOfAnotherRegionSendsToThatRegion()
+        {
+            driver.On("Jalvotia", form => { SignIn(form, "us@example.com", "secret"); Create(form, name); })
+                  .On("Browse to component", DialogResult.No);
+            Open("bracket.sldprt");
+            app.RunMenuItem("Send to Jalvotia");
+
+            Server us = ServerTests.SignedIn("us@example.com");
+            Assert.Equal("http://127.0.0.2:8080", us.GetServerAddress());
+            Assert.NotNull(Latest(Project(name, "us@example.com"), "us@example.com"));
+        }
+
+        [Fact]
+        public void AFirstTimeUserIsToldSo()
+        {
+            bool failed = false;
+            driver.On("Jalvotia", form =>
+            {
+                SignIn(form, "new@example.com", "secret");
+                failed = Visible(form, "rtStatusFail");
+                Click(form, "btnCancel");
+            }).On("First Time User", DialogResult.Cancel);
+            Open("bracket.sldprt");
+            app.RunMenuItem("Send to Jalvotia");
+
+            Assert.Contains("First Time User", driver.Shown);
+            Assert.True(failed);
+        }
+
+        [Fact]
+        public void ProjectNamesFollowTheRulesAndTheProjectLimit()
+        {
+            string existing = ServerTests.SignedIn().AddProject("Existing " + name, "").name;
+            Server limited = ServerTests.SignedIn("limited@example.com");
+            if (limited.GetProjects().Count == 0)
+            {
+                limited.AddProject("The only project", "");
+            }
+            driver.On("Jalvotia", form =>
+            {
+                SignIn(form, "user@example.com", "secret");
+                Create(form, "ab");
+                Create(form, existing.ToUpper());
+                SignOut(form);
+                SignIn(form, "limited@example.com", "secret");
+                Create(form, name);
+                Click(form, "btnCancel");
+            }).On("Project name error", DialogResult.OK).On("Project name exists", DialogResult.OK).On("Maximum Projects Exceeded", DialogResult.OK);
+            Open("bracket.sldprt");
+            app.RunMenuItem("Send to Jalvotia");
+
+            Assert.Equal(new[] { "Jalvotia", "Project name error", "Project name exists", "Maximum Projects Exceeded" }, driver.Shown);
+            Assert.Null(Project(name, "limited@example.com"));
+        }
+    }
+}

@@ -40,14 +40,25 @@ namespace Jalvotia.Tests
 
         /// <summary>
         /// Opens a copy of the model under a name of its own, so that it is in no project yet.
+        /// Returns the copy's path; the test deletes it.
         /// </summary>
-        void Open(string model)
+        string Open(string model, bool keep = false)
         {
             string copy = Path.Combine(Path.GetDirectoryName(AddinTests.DataPath(model)), Path.GetFileNameWithoutExtension(model) + "-" + Guid.NewGuid().ToString().Substring(0, 8) + Path.GetExtension(model));
             File.Copy(AddinTests.DataPath(model), copy);
+            Reopen(copy);
+            if (!keep)
+            {
+                File.Delete(copy);
+            }
+            return copy;
+        }
+
+        void Reopen(string path)
+        {
+            app.CloseDoc(path);
             int errors = 0, warnings = 0;
-            Assert.NotNull(app.OpenDoc6(copy, 0, 0, "", ref errors, ref warnings));
-            File.Delete(copy);
+            Assert.NotNull(app.OpenDoc6(path, 0, 0, "", ref errors, ref warnings));
         }
 
         /// <summary>
@@ -297,6 +308,109 @@ namespace Jalvotia.Tests
 
             Assert.Equal(new[] { "Jalvotia", "Project name error", "Project name exists", "Maximum Projects Exceeded" }, driver.Shown);
             Assert.Null(Project(name, "limited@example.com"));
+        }
+
+        static void Toolbox(Form form, string setName, string itemName)
+        {
+            TestHelpers.Field<ComboBox>(form, "cboProjectOrToolbox").SelectedIndex = 1;
+            ComboBox sets = TestHelpers.Field<ComboBox>(form, "cboProjToolboxes");
+            sets.SelectedIndex = Math.Max(0, sets.Items.IndexOf(setName));
+            if (sets.SelectedIndex == 0)
+            {
+                TestHelpers.Field<TextBox>(form, "txtDescription").Text = setName;
+            }
+            TestHelpers.Field<TextBox>(form, "txtName").Text = itemName;
+            Click(form, "btnOK");
+        }
+
+        [Fact]
+        public void ToolboxItemsGoToANewOrAnExistingSet()
+        {
+            string set = "Set " + name;
+            driver.On("Jalvotia", form =>
+            {
+                SignIn(form, "user@example.com", "secret");
+                Toolbox(form, set, "M8");
+                Toolbox(form, set, "Bolt M8");
+            }).On("Toolbox name error", DialogResult.OK).On("Browse to component", DialogResult.No);
+            Open("bracket.sldprt");
+            app.RunMenuItem("Send to Jalvotia");
+
+            // The next item goes into the set, under a name the set does not hold yet.
+            driver.On("Jalvotia", form =>
+            {
+                Toolbox(form, set, "BOLT m8");
+                Toolbox(form, set, "Nut M8");
+            }).On("Toolbox already exists", DialogResult.OK).On("Browse to component", DialogResult.No);
+            Open("rail.sldprt");
+            app.RunMenuItem("Send to Jalvotia");
+
+            Assert.Contains("Toolbox name error", driver.Shown);
+            Assert.Contains("Toolbox already exists", driver.Shown);
+            cToolboxSet stored = ServerTests.SignedIn().GetToolboxes().Single(t => t.name == set);
+            Newtonsoft.Json.Linq.JObject components = stored.components;
+            Assert.Equal(new[] { "Bolt M8", "Nut M8" }, components.Properties().Select(c => (string)c.Value["name"]));
+            Assert.All(components.Properties(), c => Assert.NotNull(c.Value["uploaded"]));
+        }
+
+        [Fact]
+        public void UpdatingAProjectComparesTheAssembliesAndSendsTheNextVersion()
+        {
+            driver.On("Jalvotia", form => { SignIn(form, "user@example.com", "secret"); Create(form, name); })
+                  .On("Browse to component", DialogResult.No);
+            string model = Open("top.sldasm", true);
+            app.RunMenuItem("Send to Jalvotia");
+            cProject project = Project(name);
+            cRootPartOrAssembly first = Latest(project);
+
+            // The model changes: a component is renamed, so the compare dialog asks about it.
+            File.WriteAllText(model, File.ReadAllText(model).Replace("Bracket-1", "Bracket-7"));
+            Reopen(model);
+            File.Delete(model);
+            driver.On("Model already in Jalvotia", form => Click(form, "btnUpdate"))
+                  .On("Jalvotia", form =>
+                  {
+                      TestHelpers.Field<ListBox>(form, "lvProjects").SetSelected(0, true);
+                      TestHelpers.Field<TextBox>(form, "txtComments").Text = "Renamed a bracket";
+                      Click(form, "btnOK");
+                  })
+                  .On("Assembly Compare For Project: " + name, form => Click(form, "btnOK"))
+                  .On("Unmatched components", DialogResult.Yes)
+                  .On("Browse to component", DialogResult.No);
+            app.RunMenuItem("Send to Jalvotia");
+
+            Assert.Contains("Assembly Compare For Project: " + name, driver.Shown);
+            cRootPartOrAssembly second = Latest(project);
+            Assert.Equal(2, second.version);
+            Assert.Equal("Renamed a bracket", second.comments);
+            Assert.Equal(first.id, second.id);
+            // Matched components keep the ids they had; the renamed one is new.
+            Assert.Equal(first.children.Single(c => c.rootReference.name == "Frame-1").rootReference.id, second.children.Single(c => c.rootReference.name == "Frame-1").rootReference.id);
+            Assert.DoesNotContain(first.children, c => c.rootReference.id == second.children.Single(n => n.rootReference.name == "Bracket-7").rootReference.id);
+        }
+
+        [Fact]
+        public void ANewerAddinVersionStopsTheSend()
+        {
+            string plugins = Path.Combine(CADFileIO.GetTempFolder(), "plugins-" + Guid.NewGuid());
+            Directory.CreateDirectory(plugins);
+            File.WriteAllText(Path.Combine(plugins, "jalvotia-solidWorks-addin.txt"), "9.9.9.999");
+            System.Diagnostics.Process server = ServerFixture.Start("http://127.0.0.3:8080", "EU", plugins);
+            try
+            {
+                ServerFixture.WaitFor("127.0.0.3", 8080);
+                APICalls.GetSolidWorksVersion = "http://127.0.0.3:8080/plugins/jalvotia-solidWorks-addin.txt";
+                driver.On("New Jalvotia version", DialogResult.OK);
+                Open("bracket.sldprt");
+                app.RunMenuItem("Send to Jalvotia");
+            }
+            finally
+            {
+                server.Kill();
+                server.WaitForExit();
+            }
+
+            Assert.Equal(new[] { "New Jalvotia version" }, driver.Shown);
         }
     }
 }

@@ -46,7 +46,7 @@ namespace Jalvotia.Tests
         }
 
         [Fact]
-        public void ToDracoFromTextAndToDracoTestEncodeInTheirFolders()
+        public void ToDracoFromTextOrAVersionAndToDracoTestEncode()
         {
             string objText = TwoMaterialObj().ToObj(false, false, false);
             cRootVersion version = new cRootVersion();
@@ -62,6 +62,14 @@ namespace Jalvotia.Tests
             // ToDracoTest always answers false, but it does encode.
             Assert.False(CADFileIO.ToDracoTest(objFile, drcFile));
             Assert.True(File.Exists(drcFile));
+
+            cVersion objVersion = new cVersion { id = "", dataType = "OBJ", data = System.Text.Encoding.UTF8.GetBytes(objText) };
+            Assert.True(CADFileIO.ToDraco(CADFileIO.GetTempFolder(), objVersion));
+            Assert.Equal("DRACO", objVersion.dataType);
+            Assert.Null(objVersion.data);
+            Assert.Equal(objVersion.id + ".drc", objVersion.dracoData);
+            // Only OBJ data is converted.
+            Assert.False(CADFileIO.ToDraco(CADFileIO.GetTempFolder(), objVersion));
         }
 
         [Fact]
@@ -223,6 +231,16 @@ namespace Jalvotia.Tests
                 Assert.Equal(System.Drawing.Color.LightGreen, left.Nodes[0].Nodes[0].BackColor);
                 Assert.Null(((cPartOrAssembly)washer.Tag).matchedComponent);
 
+                // Tracking selects a node's partner in the other tree.
+                left.SelectNode(left.Nodes[0].Nodes[0]);
+                Assert.Same(right.Nodes[0].Nodes[0], Assert.Single(right.SelectedNodes));
+                CheckBox unmatchedOnly = TestHelpers.Field<CheckBox>(form, "chkShowUnmatchedOnly");
+                unmatchedOnly.Checked = true;
+                Assert.Equal("Washer-1[0]", Assert.Single(left.Nodes[0].Nodes.Cast<TreeNode>()).Text);
+                unmatchedOnly.Checked = false;
+                washer = left.Nodes[0].Nodes[2];
+                plate = right.Nodes[0].Nodes[1];
+
                 left.SelectedNodes = new List<TreeNode> { washer };
                 right.SelectedNodes = new List<TreeNode> { plate };
                 TestHelpers.Field<Button>(form, "btnMatchSelected").PerformClick();
@@ -245,6 +263,46 @@ namespace Jalvotia.Tests
                 Assert.Equal(stored.children[2].rootReference.id, merged.children[2].rootReference.id);
                 form.Close();
             }
+        }
+
+        static cRootPartOrAssembly Placed(string rootVersionId, params string[] namesAndTransforms)
+        {
+            cRootPartOrAssembly root = TestHelpers.Assembly(rootVersionId);
+            for (int i = 0; i < namesAndTransforms.Length; i += 2)
+            {
+                TestHelpers.AddPart(root, root, namesAndTransforms[i], namesAndTransforms[i + 1]).rootReference.idx = i / 2 + 1;
+            }
+            return root;
+        }
+
+        static string Matches(cRootPartOrAssembly sent)
+        {
+            return string.Join(" ", sent.children.Select(c => c.matchedComponent == null ? "-" : c.matchedComponent.rootReference.name));
+        }
+
+        [Fact]
+        public void ComponentsMatchByIndexTransformClosestPlaceOrANearlyEqualName()
+        {
+            const string at0 = "1,0,0,0,0,1,0,0,0,0,1,0,0,0,0,1", at10 = "1,0,0,0,0,1,0,0,0,0,1,0,10,0,0,1", at12 = "1,0,0,0,0,1,0,0,0,0,1,0,12,0,0,1", at50 = "1,0,0,0,0,1,0,0,0,0,1,0,50,0,0,1";
+            Func<cRootPartOrAssembly> stored = () => Placed("STORED", "Bolt-1", at0, "Nut-1", at10, "Plate-1", at50);
+
+            cRootPartOrAssembly byIndex = Placed("SENT", "A-1", at50, "B-1", at50, "C-1", at50);
+            byIndex.MatchComponents(stored(), true, false, false, false, false);
+            Assert.Equal("Bolt-1 Nut-1 Plate-1", Matches(byIndex));
+
+            cRootPartOrAssembly byTransform = Placed("SENT", "A-1", at10, "B-1", at12);
+            byTransform.MatchComponents(stored(), false, false, false, true, false);
+            Assert.Equal("Nut-1 -", Matches(byTransform));
+
+            cRootPartOrAssembly byClosest = Placed("SENT", "A-1", at12, "B-1", at50);
+            byClosest.MatchComponents(stored(), false, false, false, false, true);
+            Assert.Equal("Nut-1 Plate-1", Matches(byClosest));
+
+            // Without a full path, a name one edit away with the same instance number matches.
+            cRootPartOrAssembly byName = Placed("SENT", "Bolt-1", at0, "Nutt-1", at0, "Plat-2", at0);
+            byName.children.ForEach(c => c.rootReference.idx = 0);
+            byName.MatchComponents(stored(), false, true, false, false, false, true, null, null, true, false, 1);
+            Assert.Equal("Bolt-1 Nut-1 -", Matches(byName));
         }
 
         [Fact]

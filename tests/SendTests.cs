@@ -367,19 +367,30 @@ namespace Jalvotia.Tests
             File.WriteAllText(model, File.ReadAllText(model).Replace("Bracket-1", "Bracket-7"));
             Reopen(model);
             File.Delete(model);
+            string other = ServerTests.SignedIn().AddProject("Other " + name, "").name;
             driver.On("Model already in Jalvotia", form => Click(form, "btnUpdate"))
                   .On("Jalvotia", form =>
                   {
-                      TestHelpers.Field<ListBox>(form, "lvProjects").SetSelected(0, true);
+                      ListBox projects = TestHelpers.Field<ListBox>(form, "lvProjects");
                       TestHelpers.Field<TextBox>(form, "txtComments").Text = "Renamed a bracket";
+                      // A project made from another assembly is updated only when the user agrees.
+                      TestHelpers.Field<CheckBox>(form, "chkShowAllProjects").Checked = true;
+                      projects.SetSelected(projects.Items.Cast<object>().ToList().FindIndex(p => p.ToString() == other), true);
+                      Click(form, "btnOK");
+                      TestHelpers.Field<CheckBox>(form, "chkShowAllProjects").Checked = false;
+                      projects.SetSelected(0, true);
                       Click(form, "btnOK");
                   })
+                  .On("Project Warning", DialogResult.No)
+                  .On("No Project Selected", DialogResult.OK)
                   .On("Assembly Compare For Project: " + name, form => Click(form, "btnOK"))
                   .On("Unmatched components", DialogResult.Yes)
                   .On("Browse to component", DialogResult.No);
             app.RunMenuItem("Send to Jalvotia");
 
+            Assert.Contains("No Project Selected", driver.Shown);
             Assert.Contains("Assembly Compare For Project: " + name, driver.Shown);
+            Assert.Null(Latest(Project(other)));
             cRootPartOrAssembly second = Latest(project);
             Assert.Equal(2, second.version);
             Assert.Equal("Renamed a bracket", second.comments);

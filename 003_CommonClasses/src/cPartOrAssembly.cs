@@ -284,6 +284,10 @@ namespace Jalvotia.CommonClasses
             {
                 differences = this.compareRootVersions(rootOther);
             }
+            else
+            {
+                differences = new cAssemblyDifferences();
+            }
             Dictionary<string, cRootVersion> versions = rootVersions;
             if (rootVersions == null && this is cRootPartOrAssembly ownRoot)
             {

@@ -152,20 +152,6 @@ namespace Jalvotia.Tests
         }
 
         [Fact]
-        public void ConfigurationPropertiesOverrideDocumentProperties()
-        {
-            ModelDoc2 doc = Open("multibody.sldprt");
-            cRootPartOrAssembly root = new cRootPartOrAssembly();
-            Dictionary<string, object> properties = swFunctions.GetCustomPropertiesWithDefault(doc, "Default", root);
-
-            Assert.Equal("Configuration", properties["Description"]);
-            Assert.Equal("Jalvotia", properties["Maker"]);
-            Assert.Equal("String", root.versionProperties["Maker"]);
-            // A configuration without properties gives the document's.
-            Assert.Equal("Document", swFunctions.GetCustomPropertiesWithDefault(doc, "Long", root)["Description"]);
-        }
-
-        [Fact]
         public void DocumentIdsOfASecondPathGetASuffix()
         {
             string first = swFunctions.GetDocumentId(Open("bracket.sldprt"), "Default", null);

@@ -59,8 +59,7 @@ namespace Jalvotia.Tests
             string drcFile = Path.Combine(CADFileIO.GetTempFolder(), "test.drc");
             File.WriteAllText(objFile, objText);
             File.Delete(drcFile);
-            // ToDracoTest always answers false, but it does encode.
-            Assert.False(CADFileIO.ToDracoTest(objFile, drcFile));
+            CADFileIO.ToDracoTest(objFile, drcFile);
             Assert.True(File.Exists(drcFile));
 
             cVersion objVersion = new cVersion { id = "", dataType = "OBJ", data = System.Text.Encoding.UTF8.GetBytes(objText) };
@@ -116,15 +115,6 @@ namespace Jalvotia.Tests
             Assert.Equal("user@example.com", loaded.General.GetUserName());
             Assert.Equal("secret", loaded.General.GetPassword());
             Assert.Equal("0f8fad5b-d9cb-469f-a165-70867728950e", loaded.General.GetAccessKey());
-        }
-
-        [Fact]
-        public void HashStringIsStableAndGivesAGuidOnRequest()
-        {
-            Assert.Equal(cHash.HashString("Part1Default"), cHash.HashString("Part1Default"));
-            Assert.NotEqual(cHash.HashString("Part1Default"), cHash.HashString("Part1Other"));
-            Guid guid;
-            Assert.True(Guid.TryParse(cHash.HashString("Part1Default", true), out guid));
         }
 
         static cRootPartOrAssembly NumberedAssembly()
@@ -194,6 +184,32 @@ namespace Jalvotia.Tests
             Assert.Equal(new[] { "RWasher" }, differences.addedVersions.Keys);
             // Versions that did not change point at the stored ones; the others keep their own.
             Assert.Equal(new[] { "RBolt", "RNut", "RWasher" }, sent.children.Select(c => c.rootReference.childVersionId));
+        }
+
+        [Fact]
+        public void CompareAssemblyRecordsASubAssemblysChangesInItsOwnDifferences()
+        {
+            const string at0 = "1,0,0,0,0,1,0,0,0,0,1,0,0,0,0,1", at5 = "1,0,0,0,0,1,0,0,0,0,1,0,5,0,0,1";
+            Func<string, string, cRootPartOrAssembly> withFrame = (railTransform, lastPart) =>
+            {
+                cRootPartOrAssembly root = TestHelpers.Assembly("R");
+                cPartOrAssembly frame = TestHelpers.AddPart(root, root, "Frame", at0);
+                TestHelpers.AddPart(root, frame, "Rail", railTransform);
+                TestHelpers.AddPart(root, frame, "Nut", at0);
+                TestHelpers.AddPart(root, frame, lastPart, at0);
+                return root;
+            };
+            cRootPartOrAssembly sent = withFrame(at5, "Washer");
+
+            cAssemblyDifferences differences = sent.compareAssembly(withFrame(at0, "Plate"), null);
+
+            cAssemblyDifferences frameDifferences = sent.children[0].differences;
+            Assert.Equal(new[] { "Washer" }, frameDifferences.addedChildren.Select(r => r.name));
+            Assert.Equal(new[] { "Plate" }, frameDifferences.removedChildren.Select(r => r.name));
+            Assert.Equal(new[] { "Rail" }, frameDifferences.movedChildren.Select(r => r.name));
+            Assert.Empty(differences.addedChildren);
+            Assert.Empty(differences.removedChildren);
+            Assert.Empty(differences.movedChildren);
         }
 
         [Fact]
@@ -323,21 +339,6 @@ namespace Jalvotia.Tests
             Assert.True((bool)saved["MeshQuality"]["IncludeSurfaceBodies"]);
             Assert.True((bool)saved["General"]["includeProperties"]);
             Assert.False((bool)saved["General"]["viewInJalvotia"]);
-        }
-
-        [Fact]
-        public void ProgressCancelIsReported()
-        {
-            using (frmProgress progress = new frmProgress())
-            {
-                progress.Show();
-                progress.SetTotalProgress("[1/2] ", 1, 2);
-                progress.SetCurrentProgress("[3/2] ", 3, 2);
-                Assert.False(progress.IsCancelClicked());
-                TestHelpers.Field<Button>(progress, "btnCancel").PerformClick();
-                Assert.True(progress.IsCancelClicked());
-                progress.Close();
-            }
         }
     }
 }

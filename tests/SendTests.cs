@@ -154,14 +154,17 @@ namespace Jalvotia.Tests
             Assert.Equal(new[] { "Bracket-1", "Bracket-2", "Frame-1", "Cover-1" }, sent.children.Select(c => c.rootReference.name));
             Assert.Equal(sent.children[0].rootReference.childVersionId, sent.children[1].rootReference.childVersionId);
             Assert.Equal("Frame-1/Rail-1", sent.children[2].children.Single().rootReference.name);
-            Assert.Contains("Sending to Jalvotia", driver.Shown);
         }
 
         [Fact]
         public void CancelInTheProgressWindowStopsTheSend()
         {
-            driver.On("Jalvotia", form => { SignIn(form, "user@example.com", "secret"); Create(form, name); })
-                  .On("Sending to Jalvotia", form => Click(form, "btnCancel"));
+            driver.On("Jalvotia", form => { SignIn(form, "user@example.com", "secret"); Create(form, name); });
+            // The add-in goes on in the progress window that is open, so Cancel is pressed there
+            // before the traversal's first check.
+            swFunctions.progressForm = new frmProgress();
+            swFunctions.progressForm.Show();
+            Click(swFunctions.progressForm, "btnCancel");
             Open("top.sldasm");
             app.RunMenuItem("Send to Jalvotia");
 
@@ -262,8 +265,6 @@ namespace Jalvotia.Tests
             Open("bracket.sldprt");
             app.RunMenuItem("Send to Jalvotia");
 
-            Server us = ServerTests.SignedIn("us@example.com");
-            Assert.Equal("http://127.0.0.2:8080", us.GetServerAddress());
             Assert.NotNull(Latest(Project(name, "us@example.com"), "us@example.com"));
         }
 

@@ -18,6 +18,14 @@ namespace Jalvotia.Tests
 
         public ServerFixture()
         {
+            // Another server there would answer in place of these, with its own state.
+            foreach (string host in new[] { "127.0.0.1", "127.0.0.2" })
+            {
+                if (Listening(host, 8080))
+                {
+                    throw new InvalidOperationException(host + ":8080 is already taken; stop what listens there before the tests.");
+                }
+            }
             eu = Start("http://localhost:8080", "EU", null);
             us = Start("http://127.0.0.2:8080", "US", null);
             WaitFor("127.0.0.1", 8080);
@@ -49,21 +57,30 @@ namespace Jalvotia.Tests
             return process;
         }
 
+        static bool Listening(string host, int port)
+        {
+            try
+            {
+                using (TcpClient client = new TcpClient(host, port))
+                {
+                    return true;
+                }
+            }
+            catch (SocketException)
+            {
+                return false;
+            }
+        }
+
         public static void WaitFor(string host, int port)
         {
             for (int i = 0; i < 300; i++)
             {
-                try
+                if (Listening(host, port))
                 {
-                    using (TcpClient client = new TcpClient(host, port))
-                    {
-                        return;
-                    }
+                    return;
                 }
-                catch (SocketException)
-                {
-                    Thread.Sleep(100);
-                }
+                Thread.Sleep(100);
             }
             throw new TimeoutException("The server replacement did not start on " + host + ":" + port);
         }

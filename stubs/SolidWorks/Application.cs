@@ -29,11 +29,8 @@ namespace SolidWorks.Interop.sldworks
 
     public class Frame
     {
-        public string StatusBarText { get; private set; }
-
         public void SetStatusBarText(string text)
         {
-            StatusBarText = text;
             Console.WriteLine("[status] " + text);
         }
     }

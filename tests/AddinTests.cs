@@ -72,6 +72,7 @@ namespace Jalvotia.Tests
             Assert.Contains("g Face_0\nf 1/1/1 2/2/2 3/3/3\nf 4/4/4 5/5/5 6/6/6\ng Face_1\n", obj);
             Assert.Contains("g Face_5\n", obj);
             Assert.Equal(6000, objs[0].checksum.Volume, 3);
+            Assert.Equal(2200, objs[0].checksum.SurfaceArea, 3);
         }
 
         [Fact]
@@ -141,6 +142,17 @@ namespace Jalvotia.Tests
             Assert.Equal("1,0,0,0,0,1,0,0,0,0,1,0,50,0,0,1", rail.rootReference.transform);
             Assert.Equal(frame.rootReference.childVersionId, rail.rootReference.parentVersionId);
             Assert.True(File.Exists(Path.Combine(swFunctions.Options.General.meshFolder, root.rootVersions[rail.rootReference.childVersionId].versionDracoData)));
+        }
+
+        [Fact]
+        public void AComponentWithoutAModelIsReportedWhereItsFileFailsToOpen()
+        {
+            ModelDoc2 doc = Open("broken.sldasm");
+            cRootPartOrAssembly root = Root(doc);
+            swFunctions.TraverseComponent(app, (Component2)doc.ConfigurationManager.ActiveConfiguration.GetRootComponent(), root, root, 1, "");
+
+            Assert.Equal("Failed to open: " + DataPath("missing.sldprt"), Assert.Single(swFunctions.errors).Replace('\\', '/'));
+            Assert.Equal(new[] { "Bracket-1", "Missing-1" }, root.children.Select(c => c.rootReference.name));
         }
 
         [Fact]

@@ -221,7 +221,11 @@ namespace Jalvotia.Tests
 
             Checksum centimetres = new Checksum();
             centimetres.SetValues(1, 1, new double[] { 1, 0, 0 }, eUnits.cm);
-            Assert.Equal("1000000000000|10000000000|100000000|0|0", centimetres.ToChecksumString(6, 6, 6));
+            Assert.Equal("1000000000|100000000|10000000|0|0", centimetres.ToChecksumString(6, 6, 6));
+
+            Checksum thou = new Checksum();
+            thou.SetValues(1000, 10000, new double[] { 1000, 0, 0 }, eUnits.thou);
+            Assert.Equal("16387|6451600|25400000|0|0", thou.ToChecksumString(6, 6, 6));
 
             Checksum millimetres = new Checksum();
             millimetres.SetValues(2, 3, new double[] { 4, 5, 6 }, eUnits.mm);
@@ -229,6 +233,42 @@ namespace Jalvotia.Tests
 
             // The transform's sum is added to the volume field only.
             Assert.Equal("3000011|22|33", Checksum.AddChecksumStrings("1|2|3", "10|20|30", "1,2"));
+
+            // An assembly's checksum adds each child's placement: moving a part or a
+            // sub-assembly changes it, and a sub-assembly counts the same rebuilt or stored.
+            cRootPartOrAssembly assembly = TestHelpers.Assembly("R");
+            cPartOrAssembly frame = TestHelpers.AddPart(assembly, assembly, "Frame", "1,0,0,0,0,1,0,0,0,0,1,0,0,0,0,1");
+            cPartOrAssembly rail = TestHelpers.AddPart(assembly, frame, "Rail", "1,0,0,0,0,1,0,0,0,0,1,0,0,0,0,1");
+            assembly.rootVersions["RFrame"].versionCadChecksum = new Checksum().ToChecksumString(6, 6, 6);
+            assembly.rootVersions["RRail"].versionCadChecksum = "1|1|1|1|1";
+            string rebuilt = assembly.CalculateChecksum();
+            Assert.Equal(rebuilt, assembly.CalculateChecksum());
+            rail.rootReference.transform = "1,0,0,0,0,1,0,0,0,0,1,0,5,0,0,1";
+            assembly.rootVersions["RFrame"].versionCadChecksum = new Checksum().ToChecksumString(6, 6, 6);
+            string railMoved = assembly.CalculateChecksum();
+            Assert.NotEqual(rebuilt, railMoved);
+            frame.rootReference.transform = "1,0,0,0,0,1,0,0,0,0,1,0,5,0,0,1";
+            Assert.NotEqual(railMoved, assembly.CalculateChecksum());
+        }
+
+        [Fact]
+        public void FacesAndTexturesAreWrittenAsObjAndMtlReadersExpect()
+        {
+            cTriangularFace face = new cTriangularFace();
+            face.AddIndexes(new[] { 1, 2, 3 }, new[] { 7, 8, 9 }, new[] { 4, 5, 6 });
+            Assert.Equal("f 1/4/7 2/5/8 3/6/9", face.ToObj(true, true));
+            Assert.Equal("f 1//7 2//8 3//9", face.ToObj(true, false));
+
+            System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal("map_Kd -s 1.5 1.5 -o 0.25 0 0 wood", new cTexture("", "wood.png", new cVertex(0.25, 0, 0), null, null, 1.5).ToMtl());
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
@@ -255,28 +295,55 @@ namespace Jalvotia.Tests
                 Assert.Equal("Washer-1[0]", Assert.Single(left.Nodes[0].Nodes.Cast<TreeNode>()).Text);
                 unmatchedOnly.Checked = false;
                 washer = left.Nodes[0].Nodes[2];
-                plate = right.Nodes[0].Nodes[1];
+                plate = right.Nodes[0].Nodes[2];
+                TreeNode nut = left.Nodes[0].Nodes[1], storedNut = right.Nodes[0].Nodes[1];
+                RichTextBox status = TestHelpers.Field<RichTextBox>(form, "rtAssy1");
 
                 left.SelectedNodes = new List<TreeNode> { washer };
                 right.SelectedNodes = new List<TreeNode> { plate };
                 TestHelpers.Field<Button>(form, "btnMatchSelected").PerformClick();
                 Assert.Same(plate.Tag, ((cPartOrAssembly)washer.Tag).matchedComponent);
-                Assert.Equal("MATCHED COMPS: 4\nUNMATCHED COMPS: 0", TestHelpers.Field<RichTextBox>(form, "rtAssy1").Text);
+                Assert.Equal("MATCHED COMPS: 4\nUNMATCHED COMPS: 0", status.Text);
 
                 TestHelpers.Field<Button>(form, "btnUnmatch").PerformClick();
                 Assert.Null(((cPartOrAssembly)washer.Tag).matchedComponent);
                 Assert.Null(((cPartOrAssembly)plate.Tag).matchedComponent);
+                Assert.Equal("MATCHED COMPS: 3\nUNMATCHED COMPS: 1", status.Text);
                 // Deselected, the node gets back the default colour of an unmatched node.
                 left.ClearSelectedNodes();
                 Assert.Equal(new TreeNode().BackColor, washer.BackColor);
 
+                // Matched to the washer, the stored nut lets go of the nut, which is unmatched now.
                 left.SelectedNodes = new List<TreeNode> { washer };
-                right.SelectedNodes = new List<TreeNode> { plate };
+                right.SelectedNodes = new List<TreeNode> { storedNut };
+                TestHelpers.Field<Button>(form, "btnMatchSelected").PerformClick();
+                Assert.Null(((cPartOrAssembly)nut.Tag).matchedComponent);
+                Assert.Equal(new TreeNode().BackColor, nut.BackColor);
+                Assert.Equal("MATCHED COMPS: 3\nUNMATCHED COMPS: 1", status.Text);
+
+                left.SelectedNodes = new List<TreeNode> { nut, washer };
+                right.SelectedNodes = new List<TreeNode> { storedNut, plate };
                 TestHelpers.Field<Button>(form, "btnMatchSelected").PerformClick();
                 cRootPartOrAssembly merged = form.GetMergedAssembly();
                 Assert.Equal(stored.id, merged.id);
-                Assert.Equal(stored.children[0].rootReference.id, merged.children[0].rootReference.id);
-                Assert.Equal(stored.children[2].rootReference.id, merged.children[2].rootReference.id);
+                Assert.Equal(new[] { 0, 1, 2 }.Select(i => stored.children[i].rootReference.id), merged.children.Select(c => c.rootReference.id));
+                form.Close();
+            }
+
+            // With "Show Unmatched Only", a node whose partner is left out is selected alone.
+            cRootPartOrAssembly sentFrame = TestHelpers.Assembly("SENT"), storedFrame = TestHelpers.Assembly("STORED");
+            TestHelpers.AddPart(sentFrame, TestHelpers.AddPart(sentFrame, sentFrame, "Frame-1", "1,0,0,0,0,1,0,0,0,0,1,0,0,0,0,1"), "Rail-1", "1,0,0,0,0,1,0,0,0,0,1,0,0,0,0,1");
+            TestHelpers.AddPart(sentFrame, sentFrame.children[0], "Pin-1", "1,0,0,0,0,1,0,0,0,0,1,0,0,0,0,1");
+            TestHelpers.AddPart(storedFrame, TestHelpers.AddPart(storedFrame, storedFrame, "Frame-1", "1,0,0,0,0,1,0,0,0,0,1,0,0,0,0,1"), "Rail-1", "1,0,0,0,0,1,0,0,0,0,1,0,0,0,0,1");
+            using (frmAssemblyCompare2 form = new frmAssemblyCompare2(sentFrame, storedFrame, null, true, 0))
+            {
+                form.Show();
+                TestHelpers.Field<CheckBox>(form, "chkShowUnmatchedOnly").Checked = true;
+                MultiSelectTreeview left = TestHelpers.Field<MultiSelectTreeview>(form, "treeView1");
+                TreeNode frame = left.Nodes[0].Nodes[0];
+                Assert.Empty(TestHelpers.Field<MultiSelectTreeview>(form, "treeView2").Nodes[0].Nodes);
+                left.SelectNode(frame);
+                Assert.Same(frame, Assert.Single(left.SelectedNodes));
                 form.Close();
             }
         }

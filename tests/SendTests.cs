@@ -186,6 +186,21 @@ namespace Jalvotia.Tests
         }
 
         [Fact]
+        public void AFailedSendIsReported()
+        {
+            driver.On("Jalvotia", form => { SignIn(form, "user@example.com", "secret"); Create(form, name); })
+                  .On("Send failed", DialogResult.OK);
+            Open("bracket.sldprt");
+            // A folder stands where the zip is to be written.
+            string id = swFunctions.GetDocumentGUID((ModelDoc2)app.ActiveDoc, "Default");
+            Directory.CreateDirectory(Path.Combine(JalvotiaOptions.Load().General.meshFolder, id + "_1.zip"));
+            app.RunMenuItem("Send to Jalvotia");
+
+            Assert.Contains("Send failed", driver.Shown);
+            Assert.DoesNotContain("Browse to component", driver.Shown);
+        }
+
+        [Fact]
         public void CustomPropertiesAreSentWhenIncluded()
         {
             JalvotiaOptions options = JalvotiaOptions.Load();
@@ -389,7 +404,8 @@ namespace Jalvotia.Tests
                   .On("Browse to component", DialogResult.No);
             app.RunMenuItem("Send to Jalvotia");
 
-            Assert.Contains("No Project Selected", driver.Shown);
+            // Declining the warning is not taken for an empty selection.
+            Assert.DoesNotContain("No Project Selected", driver.Shown);
             Assert.Contains("Assembly Compare For Project: " + name, driver.Shown);
             Assert.Null(Latest(Project(other)));
             cRootPartOrAssembly second = Latest(project);
@@ -406,15 +422,18 @@ namespace Jalvotia.Tests
         {
             string plugins = Path.Combine(CADFileIO.GetTempFolder(), "plugins-" + Guid.NewGuid());
             Directory.CreateDirectory(plugins);
-            File.WriteAllText(Path.Combine(plugins, "jalvotia-solidWorks-addin.txt"), "9.9.9.999");
+            // Newer than the add-in's 1.0.0.000, with parts of another length.
+            File.WriteAllText(Path.Combine(plugins, "jalvotia-solidWorks-addin.txt"), "1.0.10");
             System.Diagnostics.Process server = ServerFixture.Start("http://127.0.0.3:8080", "EU", plugins);
             try
             {
                 ServerFixture.WaitFor("127.0.0.3", 8080);
                 APICalls.GetSolidWorksVersion = "http://127.0.0.3:8080/plugins/jalvotia-solidWorks-addin.txt";
-                driver.On("New Jalvotia version", DialogResult.OK);
+                driver.On("New Jalvotia version", DialogResult.OK).On("New Jalvotia version", DialogResult.OK);
                 Open("bracket.sldprt");
                 app.RunMenuItem("Send to Jalvotia");
+                // Without a server the check makes one of its own.
+                Assert.True(Jalvotia.CommonClasses.Application.CheckVersion(typeof(SwAddin).Assembly, CadSystem.SolidWorks, null));
             }
             finally
             {
@@ -422,7 +441,7 @@ namespace Jalvotia.Tests
                 server.WaitForExit();
             }
 
-            Assert.Equal(new[] { "New Jalvotia version" }, driver.Shown);
+            Assert.Equal(new[] { "New Jalvotia version", "New Jalvotia version" }, driver.Shown);
         }
     }
 }

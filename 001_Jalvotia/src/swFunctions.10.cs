@@ -56,9 +56,9 @@ namespace Jalvotia
                     result.geometry.AddVertex(new cVertex(x2 * scale, y2 * scale, z2 * scale, 6), 0);
                     result.geometry.AddVertex(new cVertex(x3 * scale, y3 * scale, z3 * scale, 6), 0);
 
-                    result.geometry.AddNormal(new cVertex(n1 * scale, n2 * scale, n3 * scale, 6));
-                    result.geometry.AddNormal(new cVertex(n4 * scale, n5 * scale, n6 * scale, 6));
-                    result.geometry.AddNormal(new cVertex(n7 * scale, n8 * scale, n9 * scale, 6));
+                    result.geometry.AddNormal(new cVertex(n1, n2, n3, 6));
+                    result.geometry.AddNormal(new cVertex(n4, n5, n6, 6));
+                    result.geometry.AddNormal(new cVertex(n7, n8, n9, 6));
                 }
             }
 

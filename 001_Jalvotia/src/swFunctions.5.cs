@@ -88,8 +88,8 @@ namespace Jalvotia
 
                 // The referenced configuration is shown first so that the checksum, mass figures,
                 // properties and mesh below come from this instance's configuration, not whichever
-                // one was active.
-                swModel.ShowConfiguration2(swComp.ReferencedConfiguration);
+                // one was active. A component with no model document goes on to the checks below.
+                swModel?.ShowConfiguration2(swComp.ReferencedConfiguration);
 
 
                 Log("[ObjectFromComponent]- Version: id:" + volume.versionId, true);
@@ -114,7 +114,7 @@ namespace Jalvotia
                         volume.versionVolume = checksum.Volume;
                         volume.versionSurfaceArea = checksum.SurfaceArea;
 
-                        if (Options.General.includeProperties)
+                        if (Options.General.includeProperties && swModel != null)
                         {
                             volume.versionProperties = GetCustomPropertiesWithDefault(swModel, swComp.ReferencedConfiguration, rootAssembly);
                         }
@@ -186,7 +186,7 @@ namespace Jalvotia
                     finalMesh = new cPartOrAssembly();
                     if (parent != null)
                     {
-                        finalMesh.rootReference = new cReference(parent.rootReference.childVersionId, volume.versionId, transform, swComp.Name2, swComp.GetID(), "", swComp.IsHidden(false), "");
+                        finalMesh.rootReference = new cReference(parent.rootReference.childVersionId, volume.versionId, transform, swComp.Name2, swComp.GetID(), "", swComp.IsHidden(false), compPath);
                         parent.AddChild(finalMesh);
                     }
                 }
@@ -336,6 +336,9 @@ namespace Jalvotia
                         {
                             
                             var assemblyComp = ObjectFromComponent(swApp, swChildComp, rootAssembly, assembly, swComp.Transform2, swChildComp.Name2);
+                            // One that failed to convert has its error recorded; its siblings go on.
+                            if (assemblyComp == null)
+                                continue;
 
                             //Loaded from file - already has children 
                             if (assemblyComp.children != null && assemblyComp.children.Count > 0)

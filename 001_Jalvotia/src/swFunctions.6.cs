@@ -18,7 +18,7 @@ namespace Jalvotia
     {
         /// <summary>
         /// Returns null if a newer add-in must be installed, no project or toolbox is chosen, the
-        /// assembly is view-only, or the user cancels. Otherwise it returns the built object, even
+        /// assembly is view-only, the user cancels, or the send fails. Otherwise it returns the built object, even
         /// when the user declines to send it.
         /// </summary>
         public static cRootPartOrAssembly TraverseActive(ISldWorks swApp)
@@ -196,9 +196,11 @@ namespace Jalvotia
             }
             catch (Exception ex)
             {
-                // Exceptions are only written to the console. The method then returns whatever was
-                // built so far.
+                // The user is told that the send failed, and null is returned, as nothing was sent.
                 System.Console.Write(ex.ToString());
+                CloseProgress();
+                System.Windows.Forms.MessageBox.Show("Sending to Jalvotia failed:\n" + ex.Message, "Send failed", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                jalvotiaObject = null;
             }
             Cursor.Current = Cursors.Default;
             return jalvotiaObject;

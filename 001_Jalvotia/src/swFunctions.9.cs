@@ -122,6 +122,12 @@ namespace Jalvotia
             swModel = (ModelDoc2)swApp.OpenDoc6(fileName, (int)swDocumentTypes_e.swDocPART,
                  (int)swOpenDocOptions_e.swOpenDocOptions_Silent,
                  configurationName, ref numErrors, ref numWarnings);
+            // A file that does not open is reported, and it gives no meshes.
+            if (swModel == null)
+            {
+                AddError("Failed to open: " + fileName);
+                return null;
+            }
 
 
             List<cObj> result = Tesselate(swModel, quality, scale, configurationName, boundingBox);
@@ -282,7 +288,7 @@ namespace Jalvotia
                             double[] uvParams = swTess.GetVertexParams(i);
 
                             obj.geometry.AddVertex(new cVertex(scale * v[0], scale * v[1], scale * v[2], (int)cVertexType.Position),0);
-                            obj.geometry.AddNormal(new cVertex(scale * n[0], scale * n[1], scale * n[2], (int)cVertexType.Position));
+                            obj.geometry.AddNormal(new cVertex(n[0], n[1], n[2], (int)cVertexType.Position));
                             obj.geometry.AddUV(new cVertex(uvParams[0], uvParams[1],0, (int)cVertexType.Position));
                         }
 

@@ -107,7 +107,7 @@ namespace Jalvotia
                 double[] dims = new double[] { bBox[3] - bBox[0], bBox[4] - bBox[1], bBox[5] - bBox[2] };
                 double volume = dims[0] * dims[1] * dims[2];
                 double surface = (dims[0] * dims[1] * 2) + (dims[0] * dims[2] * 2) + (dims[1] * dims[2] * 2);
-                sum.SetValues(volume, surface, new double[] { dims[0] / 2, dims[1] / 2, dims[2] / 2 }, eUnits.m);
+                sum.SetValues(volume, surface, new double[] { dims[0] / 2, dims[1] / 2, dims[2] / 2 }, eUnits.mm);
             }
             return sum;
         }
@@ -120,8 +120,8 @@ namespace Jalvotia
             {
                 // The first three mass-property entries are used as the position term.
                 double[] dims = new double[] { mass[0], mass[1], mass[2] };
-                double volume = mass[4];
-                double surface = mass[5];
+                double volume = mass[3];
+                double surface = mass[4];
                 sum.SetValues(volume, surface, dims, eUnits.m);
             }
             return sum;

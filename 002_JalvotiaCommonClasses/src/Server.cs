@@ -645,6 +645,10 @@ namespace Jalvotia.CommonClasses
                     }
                 }
             }
+            else
+            {
+                return null;
+            }
             return userInfo;
         }
 
@@ -658,7 +662,8 @@ namespace Jalvotia.CommonClasses
         public bool IsActive(string email, string password, string key)
         {
             Dictionary<string, object> parameters = new Dictionary<string, object> { { "email", email }, { "password", password }, { "key", key } };
-            IRestResponse rest = Request(GetServerAddress(), APICalls.IsActive, RestSharp.Method.GET, "", "", parameters);
+            // Posted, so that the password travels in the body and not in the address.
+            IRestResponse rest = Request(GetServerAddress(), APICalls.IsActive, RestSharp.Method.POST, "", "", parameters);
             if (rest != null && rest.StatusCode == HttpStatusCode.OK)
             {
                 cReturnObject retObj = JsonConvert.DeserializeObject<cReturnObject>(rest.Content);
@@ -773,6 +778,10 @@ namespace Jalvotia.CommonClasses
                         userInfo.password = password;
                     }
                 }
+            }
+            else
+            {
+                return null;
             }
             return userInfo;
         }

@@ -288,6 +288,23 @@ namespace Jalvotia.CommonClasses
                 return (parent == parent2);
             }
         }
+        /// <summary>
+        /// The nodes shown, with all below them, that are matched (or unmatched), as populateNode
+        /// counts them.
+        /// </summary>
+        private int CountNodes(TreeNodeCollection nodes, bool matched)
+        {
+            int count = 0;
+            foreach (TreeNode node in nodes)
+            {
+                if (isMatchedNode(node) == matched)
+                {
+                    count++;
+                }
+                count += CountNodes(node.Nodes, matched);
+            }
+            return count;
+        }
         public bool isMatchedNode(TreeNode node)
         {
             if (node != null)
@@ -309,7 +326,8 @@ namespace Jalvotia.CommonClasses
             if (comp2 != null)
             {
                 TreeNode node2 = (TreeNode)comp2.tag;
-                if (node2 != null)
+                // A partner that "Show Unmatched Only" leaves out keeps a node no tree holds.
+                if (node2 != null && node2.TreeView != null)
                 {
                     if (expandCollapse)
                     {
@@ -463,14 +481,23 @@ namespace Jalvotia.CommonClasses
                         return;
                     }
                 }
-                // The totals move by the selection count alone. They do not account for nodes that
-                // were already matched, or for children matched by AutoMatch below. For example,
-                // 10/4 with two nodes selected becomes 12/2.
-                ShowStatus(this.matchedComponents + selectedNodes.Count, unmatchedComponents - selectedNodes.Count);
                 for (int ctr = 0; ctr < selectedNodes.Count; ctr++)
                 {
                     comp1 = (cPartOrAssembly)selectedNodes[ctr].Tag;
                     comp2 = (cPartOrAssembly)selectedNodes2[ctr].Tag;
+                    // A partner either had before is let go, so that no link is left one way only.
+                    foreach (cPartOrAssembly oldPartner in new[] { comp1.matchedComponent, comp2.matchedComponent })
+                    {
+                        if (oldPartner != null && oldPartner != comp1 && oldPartner != comp2)
+                        {
+                            oldPartner.matchedComponent = null;
+                            TreeNode oldNode = (TreeNode)oldPartner.tag;
+                            if (oldNode != null && oldNode.TreeView != null)
+                            {
+                                updateNode(oldNode, false);
+                            }
+                        }
+                    }
                     // The link is set both ways, so tracking and colouring work from either tree.
                     comp1.matchedComponent = comp2;
                     comp2.matchedComponent = comp1;
@@ -485,6 +512,8 @@ namespace Jalvotia.CommonClasses
                     updateNode(selectedNodes[ctr], chkMatchChildren.Checked);
                     updateNode(selectedNodes2[ctr], chkMatchChildren.Checked);
                 }
+                // The left tree is counted again, as children may have been matched too.
+                ShowStatus(CountNodes(treeView1.Nodes, true), CountNodes(treeView1.Nodes, false));
             }
         }
 
@@ -574,6 +603,7 @@ namespace Jalvotia.CommonClasses
                     updateNode(selectedNodes[ctr], false);
                     updateNode(selectedNodes2[ctr], false);
                 }
+                ShowStatus(CountNodes(treeView1.Nodes, true), CountNodes(treeView1.Nodes, false));
             }
         }
 

@@ -447,6 +447,13 @@ namespace Jalvotia.CommonClasses
                     AddIndex(vnIndex, true);
                 }
             }
+            if (uvIndexes != null)
+            {
+                foreach (int uvIndex in uvIndexes)
+                {
+                    AddIndex(uvIndex, false, true);
+                }
+            }
         }
 
         /// <summary>
@@ -492,29 +499,19 @@ namespace Jalvotia.CommonClasses
         }
 
         /// <summary>
-        /// A missing normal or UV array falls back to the position index. Example: vertices {1,2,3}
-        /// with neither array and both flags set gives "f 1/1/1 2/2/2 3/3/3". Returns an empty
-        /// string unless there are three corners.
+        /// Corners are written as OBJ reads them, position/uv/normal, or position//normal without
+        /// UVs. A missing normal or UV array falls back to the position index. Example: vertices
+        /// {1,2,3} with neither array and both flags set gives "f 1/1/1 2/2/2 3/3/3". Returns an
+        /// empty string unless all three corners are set.
         /// </summary>
         public string ToObj(bool getNormals = true, bool getUvs = true)
         {
             List<string> facets = new List<string>();
-            if (vertices != null)
+            if (vertices != null && Array.IndexOf(vertices, -1) == -1)
             {
                 for (int i = 0; i < vertices.Length; i++)
                 {
                     facets.Add(vertices[i].ToString());
-                    if (getNormals)
-                    {
-                        if (normals != null)
-                        {
-                            facets[i] += @"/" + normals[i].ToString();
-                        }
-                        else
-                        { //Default - use position index to approximate.
-                            facets[i] += @"/" + vertices[i].ToString();
-                        }
-                    }
                     if (getUvs)
                     {
                         if (uvs != null)
@@ -524,6 +521,18 @@ namespace Jalvotia.CommonClasses
                         else                            //Default - use position index to approximate.
                         {
                             facets[i] += @"/" + vertices[i].ToString();
+                        }
+                    }
+                    if (getNormals)
+                    {
+                        facets[i] += getUvs ? @"/" : @"//";
+                        if (normals != null)
+                        {
+                            facets[i] += normals[i].ToString();
+                        }
+                        else
+                        { //Default - use position index to approximate.
+                            facets[i] += vertices[i].ToString();
                         }
                     }
                 }
@@ -542,6 +551,7 @@ namespace Jalvotia.CommonClasses
 
     public class cTexture
     {
+        private static CultureInfo cultureInfo = new CultureInfo("en-GB");
         public string path = "";
         public string name = "";
         public double scale = 1.0d;
@@ -589,7 +599,8 @@ namespace Jalvotia.CommonClasses
 
         /// <summary>
         /// The same scale is written for u and v. The offset is written only when it is non-zero. A
-        /// decal replaces the map_Kd keyword. The numbers here use the current culture.
+        /// decal replaces the map_Kd keyword. The numbers are written with a decimal point, as in
+        /// the rest of the MTL.
         /// </summary>
         public string ToMtl()
         {
@@ -598,13 +609,13 @@ namespace Jalvotia.CommonClasses
             string translation = "";
             if (this.scale != 1.0d)
             {
-                scale = " -s " + this.scale.ToString() + " " + this.scale.ToString();
+                scale = " -s " + this.scale.ToString(cultureInfo) + " " + this.scale.ToString(cultureInfo);
             }
             if (this.translation != null)
             {
                 if (this.translation.x != 0.0d || this.translation.y != 0.0d || this.translation.z != 0.0d)
                 {
-                    translation = " -o " + this.translation.x.ToString() + " " + this.translation.y.ToString() + " " + this.translation.z.ToString();
+                    translation = " -o " + this.translation.x.ToString(cultureInfo) + " " + this.translation.y.ToString(cultureInfo) + " " + this.translation.z.ToString(cultureInfo);
                 }
             }
             if (this.isDecal)

@@ -472,7 +472,8 @@ namespace CommonClasses
         }
         /// <summary>
         /// The key is sent as the password under the fixed username "key" plus the add-in suffix.
-        /// userInfo keeps its previous value if either request fails.
+        /// userInfo keeps its previous value if either request fails; a failed token request
+        /// returns null.
         /// </summary>
         public APIClasses.cUserInfo LoginWithKey(string key)
         {
@@ -515,6 +516,10 @@ namespace CommonClasses
                     }
                 }
             }
+            else
+            {
+                return null;
+            }
             return userInfo;
         }
         /// <summary>
@@ -556,6 +561,10 @@ namespace CommonClasses
                         userInfo.password = password;
                     }
                 }
+            }
+            else
+            {
+                return null;
             }
             return userInfo;
         }

@@ -29,12 +29,13 @@ namespace Jalvotia.CommonClasses
         {
             string serverVersion = "";
             Version v = cadAssembly.GetName().Version;
-            // Revision is padded to three digits so the dot-stripped numbers have a stable length.
+            // Revision is padded to three digits, as the version is shown and sent.
             string assemblyVersion = v.ToString(3) + "." + v.Revision.ToString("D3"); 
-            if (server != null)
+            if (server == null)
             {
-                server.SetAddinType(cadSystem, assemblyVersion);
+                server = new Server();
             }
+            server.SetAddinType(cadSystem, assemblyVersion);
             switch (cadSystem)
             {
                 case CadSystem.Inventor:
@@ -52,10 +53,11 @@ namespace Jalvotia.CommonClasses
             }
             if (serverVersion != "" && assemblyVersion != "")
             {
-                int sVersion = 0;
-                int.TryParse(serverVersion.Replace(".",""), out sVersion);
-                int aVersion = 0;
-                int.TryParse(assemblyVersion.Replace(".", ""), out aVersion);
+                // Compared part by part, so 1.0.10 is newer than 1.0.9.
+                Version sVersion;
+                Version.TryParse(serverVersion, out sVersion);
+                Version aVersion;
+                Version.TryParse(assemblyVersion, out aVersion);
                 // debugMode forces the dialog to show even when the add-in is up to date.
                 if (aVersion < sVersion || debugMode)
                 {
@@ -217,8 +219,8 @@ namespace Jalvotia.CommonClasses
             foreach(KeyValuePair<string, object> prop in props)
             {
                 string propName = FormatPropertyName(prop.Key);
-                // Empty names are dropped; two names that format to the same key make Add throw.
-                if (propName != "")
+                // Empty names are dropped; of two names that format to the same key, the first is kept.
+                if (propName != "" && !newProps.ContainsKey(propName))
                 {
                     newProps.Add(propName, prop.Value);
                 }
@@ -457,7 +459,7 @@ namespace Jalvotia.CommonClasses
                         if (p.cadVersion.HasValue) assembly.version = p.cadVersion.Value;
                         // Recursive calls pass no projectsToUpdate, so they take the
                         // single-assembly path.
-                        zipped = zipped && assembly.ToZip(dataFolder, server, del, p.id, otherFiles, deleteZipFiles, setStatus);
+                        zipped = assembly.ToZip(dataFolder, server, del, p.id, otherFiles, deleteZipFiles, setStatus) && zipped;
                     }
                 }
                 return zipped;
@@ -503,14 +505,14 @@ namespace Jalvotia.CommonClasses
                         }
                     }
 
+                    // Reports success once the zip is built and, when a server is given, uploaded.
+                    zipped = true;
                     if (server != null)
                     {
-                        server.Upload(projectId, "", zipPath, setStatus);
+                        zipped = server.Upload(projectId, "", zipPath, setStatus);
                         if (deleteZipFiles && File.Exists(zipPath))
                             File.Delete(zipPath);
                     }
-                    // Reports success once the zip is built, whether or not a server was given.
-                    zipped = true;
                 }
             }
             return zipped;

@@ -468,7 +468,7 @@ namespace Jalvotia.CommonClasses
             {
                 foreach(string value in array)
                 {
-                    retVal.Add(float.Parse(value));
+                    retVal.Add(float.Parse(value, System.Globalization.CultureInfo.InvariantCulture));
                 }
             }
 
@@ -849,17 +849,18 @@ namespace Jalvotia.CommonClasses
                     if (iVersion.versionCadChecksum == blank)
                     { 
                         // The recursive call also stores the rebuilt checksum in that
-                        // sub-assembly's version, so later calls reuse it.
-                        cs = Checksum.AddChecksumStrings(cs, assy.CalculateChecksum(versions), "");
+                        // sub-assembly's version, so later calls reuse it. Either way the child's
+                        // own placement is added.
+                        cs = Checksum.AddChecksumStrings(cs, assy.CalculateChecksum(versions), assy.rootReference.transform);
                     }
                     else
                     {
-                        cs = Checksum.AddChecksumStrings(cs, iVersion.versionCadChecksum, this.rootReference.transform);
+                        cs = Checksum.AddChecksumStrings(cs, iVersion.versionCadChecksum, assy.rootReference.transform);
                     }
                 }
                 else
                 {                
-                    cs = Checksum.AddChecksumStrings(cs, iVersion.versionCadChecksum, this.rootReference.transform);
+                    cs = Checksum.AddChecksumStrings(cs, iVersion.versionCadChecksum, assy.rootReference.transform);
                 }
             }
             if(version != null)

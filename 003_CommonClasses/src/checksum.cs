@@ -43,13 +43,13 @@ namespace Jalvotia.CommonClasses
             {
                 //default inches
                 case eUnits.cm:
-                    // Factors are cube, square and linear of the same length scale, e.g. 10^2 per
-                    // length gives 10^6 for volume.
-                    Volume = Volume * Math.Pow(10, 6);
-                    SurfaceArea = SurfaceArea * Math.Pow(10, 4);
-                    CentreOfMass[0] = CentreOfMass[0] * Math.Pow(10, 2);
-                    CentreOfMass[1] = CentreOfMass[1] * Math.Pow(10, 2);
-                    CentreOfMass[2] = CentreOfMass[2] * Math.Pow(10, 2);
+                    // Factors are cube, square and linear of the same length scale, e.g. 10 mm per
+                    // cm gives 10^3 for volume.
+                    Volume = Volume * Math.Pow(10, 3);
+                    SurfaceArea = SurfaceArea * Math.Pow(10, 2);
+                    CentreOfMass[0] = CentreOfMass[0] * Math.Pow(10, 1);
+                    CentreOfMass[1] = CentreOfMass[1] * Math.Pow(10, 1);
+                    CentreOfMass[2] = CentreOfMass[2] * Math.Pow(10, 1);
                     break;
 
                 case eUnits.m:
@@ -61,13 +61,13 @@ namespace Jalvotia.CommonClasses
                     break;
 
                 case eUnits.thou:
-                    // 0.254 per length for thou; area and volume use its square (0.064516) and
-                    // cube (0.016387064).
-                    Volume = Volume * 0.016387064;
-                    SurfaceArea = SurfaceArea * 0.0645160;
-                    CentreOfMass[0] = CentreOfMass[0] * 0.254;
-                    CentreOfMass[1] = CentreOfMass[1] * 0.254;
-                    CentreOfMass[2] = CentreOfMass[2] * 0.254;
+                    // 0.0254 mm per thou; area and volume use its square (0.00064516) and
+                    // cube (0.000016387064).
+                    Volume = Volume * 0.000016387064;
+                    SurfaceArea = SurfaceArea * 0.00064516;
+                    CentreOfMass[0] = CentreOfMass[0] * 0.0254;
+                    CentreOfMass[1] = CentreOfMass[1] * 0.0254;
+                    CentreOfMass[2] = CentreOfMass[2] * 0.0254;
                     break;
 
                 case eUnits.inch:
@@ -102,7 +102,7 @@ namespace Jalvotia.CommonClasses
             {
                 foreach(string s in transform.Split(','))
                 {
-                    checksum += (long)(Convert.ToDouble(s) * Math.Pow(10, accuracy));
+                    checksum += (long)(Convert.ToDouble(s, System.Globalization.CultureInfo.InvariantCulture) * Math.Pow(10, accuracy));
                 }
             }
             return checksum;

@@ -338,6 +338,24 @@ namespace CommonClasses
 
         }
 
+        /// <summary>
+        /// The nodes shown, with all below them, that are matched (or unmatched), as populateNode
+        /// counts them.
+        /// </summary>
+        private int CountNodes(TreeNodeCollection nodes, bool matched)
+        {
+            int count = 0;
+            foreach (TreeNode node in nodes)
+            {
+                if (isMatchedNode(node) == matched)
+                {
+                    count++;
+                }
+                count += CountNodes(node.Nodes, matched);
+            }
+            return count;
+        }
+
         public bool isMatchedNode( TreeNode node )
         {
             if (node != null)
@@ -359,7 +377,8 @@ namespace CommonClasses
             {
                 TreeNode otherNode = (TreeNode)matchedComp.tag;
 
-                if (otherNode != null)
+                // A partner that "Show Unmatched Only" leaves out keeps a node no tree holds.
+                if (otherNode != null && otherNode.TreeView != null)
                 {
                     if (expandCollapse)
                     {
@@ -549,15 +568,24 @@ namespace CommonClasses
                     
                 }
 
-                // Assumes every selected pair was unmatched and counts each once, since the counts
-                // cover one tree. With 10 matched, 5 unmatched and 2 pairs selected, the status
-                // shows 12 and 3.
-                this.ShowStatus(this.matchedComponents + selectedNodes1.Count, this.unmatchedComponents - selectedNodes1.Count);
-
                 for (int idx = 0; idx < selectedNodes1.Count; idx++)
                 {
                     matchingComponent = (cPartOrAssembly)selectedNodes1[idx].Tag;
                     matchedComponent = (cPartOrAssembly)selectedNodes2[idx].Tag;
+
+                    // A partner either had before is let go, so that no link is left one way only.
+                    foreach (cPartOrAssembly oldPartner in new[] { matchingComponent.matchedComponent, matchedComponent.matchedComponent })
+                    {
+                        if (oldPartner != null && oldPartner != matchingComponent && oldPartner != matchedComponent)
+                        {
+                            oldPartner.matchedComponent = null;
+                            TreeNode oldNode = (TreeNode)oldPartner.tag;
+                            if (oldNode != null && oldNode.TreeView != null)
+                            {
+                                updateNode(oldNode, false);
+                            }
+                        }
+                    }
 
                     // The link is set both ways so either side can find its partner.
                     matchingComponent.matchedComponent = matchedComponent;
@@ -579,6 +607,8 @@ namespace CommonClasses
 
                 }
 
+                // The left tree is counted again, as children may have been matched too.
+                this.ShowStatus(CountNodes(treeView1.Nodes, true), CountNodes(treeView1.Nodes, false));
             }
 
         }
@@ -663,6 +693,7 @@ namespace CommonClasses
                     updateNode(selectedNodes1[idx], false);
                     updateNode(selectedNodes2[idx], false);
                 }
+                this.ShowStatus(CountNodes(treeView1.Nodes, true), CountNodes(treeView1.Nodes, false));
             }
         }
 

@@ -459,7 +459,7 @@ namespace Jalvotia.CommonClasses
             this.txtPassword.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F);
             this.txtPassword.Location = new System.Drawing.Point(232, 140);
             this.txtPassword.Margin = new System.Windows.Forms.Padding(4);
-            this.txtPassword.Multiline = true;
+            this.txtPassword.Multiline = false;
             this.txtPassword.Name = "txtPassword";
             this.txtPassword.PasswordChar = '*';
             this.txtPassword.Size = new System.Drawing.Size(1024, 68);

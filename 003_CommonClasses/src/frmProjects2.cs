@@ -91,7 +91,7 @@ namespace Jalvotia.CommonClasses
                 int e = schema.IndexOf("]");
                 if ((s > -1) && (e > s))
                 {
-                    if (s > 0)
+                    if (s >= 0)
                     {
                         parts[0] = schema.Substring(0, s);
 
@@ -782,18 +782,25 @@ namespace Jalvotia.CommonClasses
                         return;
                     }
                 }
-                // The change notes travel to the caller on the assembly object.
-                assemblyToUpload.comments = txtComments.Text;
+                // The change notes travel to the caller on the assembly object, when there is one.
+                if (assemblyToUpload != null)
+                {
+                    assemblyToUpload.comments = txtComments.Text;
+                }
             }
 
             if (!CheckSelectedProjects())
             {
                 // On failure the pick and the list are cleared, so the caller finds nothing to
-                // update.
+                // update. Only an empty selection is told so; a declined warning is not.
+                bool noneSelected = projectsToUpdate.Count == 0;
                 options.Project = null;
                 projectsToUpdate.Clear();
 
-                MessageBox.Show("You have not selected any projects to update. Please select one or more projects to update and try again.", "No Project Selected", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                if (noneSelected)
+                {
+                    MessageBox.Show("You have not selected any projects to update. Please select one or more projects to update and try again.", "No Project Selected", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
                 return;
             }
 
@@ -1269,7 +1276,7 @@ namespace Jalvotia.CommonClasses
             server.LoginWithKey(txtAccessKey.Text);
             if (server.IsLoggedIn())
             {
-                btnOK.Enabled = true;
+                SetOKEnabled(true);
                 rtKeySucceeded.Visible = true;
                 rtKeyFailed.Visible = false;
                 // On success the key is saved and useKey is set, so RefreshLoginTab shows the key

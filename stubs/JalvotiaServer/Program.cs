@@ -93,7 +93,7 @@ string WithoutSuffix(string userName)
     return at < 0 ? userName : userName.Substring(0, at);
 }
 
-app.MapGet("/auth/isActive", async (HttpRequest request) =>
+app.MapPost("/auth/isActive", async (HttpRequest request) =>
 {
     JsonNode user = FindUser(await Param(request, "email"), await Param(request, "password"), await Param(request, "key"));
     if (user == null)

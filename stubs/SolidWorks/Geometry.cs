@@ -150,12 +150,12 @@ namespace SolidWorks.Interop.sldworks
         }
 
         /// <summary>
-        /// Centre of mass x, y, z, then mass (density x volume), volume and surface area.
+        /// Centre of mass x, y, z, then volume, surface area and mass (density x volume).
         /// </summary>
         public double[] GetMassProperties(double density)
         {
             double[] mass = Mesh.MassProperties(Triangles());
-            return new double[] { mass[2], mass[3], mass[4], density * mass[0], mass[0], mass[1] };
+            return new double[] { mass[2], mass[3], mass[4], mass[0], mass[1], density * mass[0] };
         }
 
         public Tessellation GetTessellation(object faceList)

@@ -18,8 +18,8 @@ namespace Jalvotia
     {
         /// <summary>
         /// Returns null if a newer add-in must be installed, no project or toolbox is chosen, the
-        /// assembly is view-only, the user cancels, or the send fails. Otherwise it returns the built object, even
-        /// when the user declines to send it.
+        /// assembly is view-only, the user cancels, or the send fails. Otherwise it returns the
+        /// built object, even when the user declines to send it.
         /// </summary>
         public static cRootPartOrAssembly TraverseActive(ISldWorks swApp)
         {

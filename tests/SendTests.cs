@@ -192,9 +192,10 @@ namespace Jalvotia.Tests
                   .On("Send failed", DialogResult.OK);
             Open("bracket.sldprt");
             // A folder stands where the zip is to be written.
-            string id = swFunctions.GetDocumentGUID((ModelDoc2)app.ActiveDoc, "Default");
-            Directory.CreateDirectory(Path.Combine(JalvotiaOptions.Load().General.meshFolder, id + "_1.zip"));
+            string zip = Path.Combine(JalvotiaOptions.Load().General.meshFolder, swFunctions.GetDocumentGUID((ModelDoc2)app.ActiveDoc, "Default") + "_1.zip");
+            Directory.CreateDirectory(zip);
             app.RunMenuItem("Send to Jalvotia");
+            Directory.Delete(zip);
 
             Assert.Contains("Send failed", driver.Shown);
             Assert.DoesNotContain("Browse to component", driver.Shown);

@@ -9,8 +9,8 @@ namespace Jalvotia
 {
 	internal partial class swFunctions
 	{
-		// сделано 5 июня 2023
-		// не используем, т.к. данной функции нет версии метода GetCustomInfoValue для Веба
+		// Written 5 June 2023
+		// Not used, as there is no web version of GetCustomInfoValue for this function
 		public static Dictionary<string, object> GetCustomPropertiesOld(ModelDoc2 modDoc, string configName, cRootPartOrAssembly rootAssembly)
 		{
 			Dictionary<string, object> _props = new Dictionary<string, object>();
@@ -39,7 +39,7 @@ namespace Jalvotia
 			return null;
 		}
 
-		//	25 июня 2023
+		//	25 June 2023
 		public static Dictionary<string, object> GetCustomProperties(ModelDoc2 modDoc, string configName, cRootPartOrAssembly rootAssembly)
 		{
 			Dictionary<string, object> _props = new Dictionary<string, object>();

@@ -19,9 +19,8 @@ namespace Jalvotia
                 Curve swCurve;
                 CurveParamData swCurveParam;
                 cVertex vertex1, vertex2, vertex3, vertex4;
-                double uMin, uMax, parameter;
+                double uMin, uMax, radius;
                 dynamic vCircleParam;
-                object vLineParam;
 
                 foreach (Edge swEdge in vEdges)
                 {
@@ -38,7 +37,6 @@ namespace Jalvotia
                         swCurveParam.EndPoint[1] * 1000,
                         swCurveParam.EndPoint[2] * 1000);
                     vCircleParam = swCurve.CircleParams;
-                    vLineParam = swCurve.LineParams;
                     // CircleParams comes back as DBNull when the curve is not a circle, so every
                     // such edge, straight or otherwise, is kept by its end points alone.
                     if (vCircleParam is DBNull)
@@ -61,12 +59,12 @@ namespace Jalvotia
                         uMin = swCurveParam.UMinValue;
                         uMax = swCurveParam.UMaxValue;
                         // Element 6 is the radius, scaled to millimetres like the points.
-                        parameter = vCircleParam[6] * 1000;
+                        radius = vCircleParam[6] * 1000;
                         
                         edgeList.Add(new cEdge(vertex3, vertex4,
                             vertex1, vertex2,
                             startAngle: uMin, endAngle: uMax,
-                            radius: parameter));
+                            radius: radius));
                     }
 
                 }

@@ -33,31 +33,28 @@ namespace Jalvotia
                 tfm = OffsetTransform(boundingBox, tfm, scale);
             }
 
-            double[] td = tfm.ArrayData;
-
-            td = cBase.RoundArray(tfm.ArrayData, 6);
+            double[] td = cBase.RoundArray(tfm.ArrayData, 6);
             return td[0].ToString(cultureInfo) + "," + td[1].ToString(cultureInfo) + "," + td[2].ToString(cultureInfo) + ",0," + td[3].ToString(cultureInfo) + "," + td[4].ToString(cultureInfo) + "," + td[5].ToString(cultureInfo) + ",0," + td[6].ToString(cultureInfo) + "," + td[7].ToString(cultureInfo) + "," + td[8].ToString(cultureInfo) + ",0," + (td[9] * scale).ToString(cultureInfo) + "," + (td[10] * scale).ToString(cultureInfo) + "," + (td[11] * scale).ToString(cultureInfo) + ",1";
         }
 
         public static double[] GetBoundingBox(Body2 body, double scale = 1000)
         {
-            dynamic raw_td = body.GetBodyBox();
-            double[] td = raw_td;
-            td[0] *= scale;
-            td[1] *= scale;
-            td[2] *= scale;
+            double[] box = body.GetBodyBox();
+            box[0] *= scale;
+            box[1] *= scale;
+            box[2] *= scale;
 
-            td[3] *= scale;
-            td[4] *= scale;
-            td[5] *= scale;
+            box[3] *= scale;
+            box[4] *= scale;
+            box[5] *= scale;
 
-            return td;
+            return box;
         }
 
         /// <summary>
         /// Picks a box source: the component box when there is no model, the assembly box for
         /// assemblies, otherwise the union of all part bodies. Any failure gives an all-zero box.
-        /// This includes a null model with a null component and a part with no bodies, where td3
+        /// This includes a null model with a null component and a part with no bodies, where box
         /// stays null.
         /// </summary>
         public static double[] GetBoundingBox(ModelDoc2 swModel, double scale = 1000, Component2 comp = null)
@@ -66,71 +63,68 @@ namespace Jalvotia
             {
                 if (swModel == null && comp != null)
                 {
-                    dynamic raw_td = comp.GetBox(false, false);
-                    double[] td = raw_td;
-                    td[0] *= scale;
-                    td[1] *= scale;
-                    td[2] *= scale;
+                    double[] box = (double[])comp.GetBox(false, false);
+                    box[0] *= scale;
+                    box[1] *= scale;
+                    box[2] *= scale;
 
-                    td[3] *= scale;
-                    td[4] *= scale;
-                    td[5] *= scale;
+                    box[3] *= scale;
+                    box[4] *= scale;
+                    box[5] *= scale;
 
-                    return td;
+                    return box;
                 }
                 else
                 {
                     if (swModel.GetType() == (int)swDocumentTypes_e.swDocASSEMBLY)
                     {
-                        dynamic raw_ad_td = ((AssemblyDoc)swModel).GetBox(0);
-                        double[] td = (double[])raw_ad_td;
-                        td[0] *= scale;
-                        td[1] *= scale;
-                        td[2] *= scale;
+                        double[] box = (double[])((AssemblyDoc)swModel).GetBox(0);
+                        box[0] *= scale;
+                        box[1] *= scale;
+                        box[2] *= scale;
 
-                        td[3] *= scale;
-                        td[4] *= scale;
-                        td[5] *= scale;
+                        box[3] *= scale;
+                        box[4] *= scale;
+                        box[5] *= scale;
 
-                        return td;
+                        return box;
                     }
                     else
                     {
-                        System.Array raw_avs3 = (System.Array)((PartDoc)swModel).GetBodies2((int)swBodyType_e.swAllBodies, false);
-                        double[] td3 = null;
-                        foreach (Body2 body in raw_avs3)
+                        System.Array bodies = (System.Array)((PartDoc)swModel).GetBodies2((int)swBodyType_e.swAllBodies, false);
+                        double[] box = null;
+                        foreach (Body2 body in bodies)
                         {
-                            dynamic raw_td2 = body.GetBodyBox();
-                            double[] td2 = raw_td2;
-                            if (td3 == null)
+                            double[] bodyBox = body.GetBodyBox();
+                            if (box == null)
                             {
                                 // The first body's array is reused as the accumulator and changed
                                 // in place by the later bodies.
-                                td3 = td2;
+                                box = bodyBox;
                             }
                             else
                             {
                                 // The first three entries are minimum corners and the last three
                                 // are maximum corners, hence Min then Max.
-                                td3[0] = Math.Min(td3[0], td2[0]);
-                                td3[1] = Math.Min(td3[1], td2[1]);
-                                td3[2] = Math.Min(td3[2], td2[2]);
+                                box[0] = Math.Min(box[0], bodyBox[0]);
+                                box[1] = Math.Min(box[1], bodyBox[1]);
+                                box[2] = Math.Min(box[2], bodyBox[2]);
 
-                                td3[3] = Math.Max(td3[3], td2[3]);
-                                td3[4] = Math.Max(td3[4], td2[4]);
-                                td3[5] = Math.Max(td3[5], td2[5]);
+                                box[3] = Math.Max(box[3], bodyBox[3]);
+                                box[4] = Math.Max(box[4], bodyBox[4]);
+                                box[5] = Math.Max(box[5], bodyBox[5]);
                             }
                         }
 
-                        td3[0] *= scale;
-                        td3[1] *= scale;
-                        td3[2] *= scale;
+                        box[0] *= scale;
+                        box[1] *= scale;
+                        box[2] *= scale;
 
-                        td3[3] *= scale;
-                        td3[4] *= scale;
-                        td3[5] *= scale;
+                        box[3] *= scale;
+                        box[4] *= scale;
+                        box[5] *= scale;
 
-                        return td3;
+                        return box;
                     }
                 }
             }
@@ -162,8 +156,7 @@ namespace Jalvotia
         /// </summary>
         public static void SetStatusText(ISldWorks swApp, string text)
         {
-            Frame raw_t = swApp.Frame();
-            raw_t.SetStatusBarText(text);
+            swApp.Frame().SetStatusBarText(text);
 
             Log(text, true);
         }
@@ -312,10 +305,7 @@ namespace Jalvotia
             var output = new cPartOrAssembly();
             if (parent.rootReference.childVersionId != version.versionId)
             {
-                var instanceName = compName;
-                var path = compPath;
-
-                output.rootReference = new cReference(parent.rootReference.childVersionId, version.versionId, transform, instanceName, compId, "", isHidden, path);
+                output.rootReference = new cReference(parent.rootReference.childVersionId, version.versionId, transform, compName, compId, "", isHidden, compPath);
 
                 parent.AddChild(output);
             }
@@ -344,11 +334,10 @@ namespace Jalvotia
 
                         // With compName "Frame-1" and body "Body1", this gives
                         // "Frame-1/Frame-Body1".
-                        var subInstanceName = compName + "/" + RemoveInstanceNumber(compName, true) + "-" + obj.name;
+                        var instanceName = compName + "/" + RemoveInstanceNumber(compName, true) + "-" + obj.name;
                         var path = compPath + "/" + RemoveInstanceNumber(compPath, true) + "-" + obj.name;
 
                         var childOutput = new cPartOrAssembly();
-                        string instanceName = subInstanceName;
 
                         // The hash depends only on the CAD id and body name. The same body name in
                         // the same part therefore gives the same hash.

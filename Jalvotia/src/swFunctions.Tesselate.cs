@@ -32,13 +32,13 @@ namespace Jalvotia
                 double[] boundingBox = GetBoundingBox(swBody,1000);
                 objMesh = new cObj(swBody.Name, boundingBox, Checksum(swBody),!swBody.Visible );
             }
-            cMaterial mbModelMaterial = GetMaterialFromBody(swBody, configName);
+            cMaterial bodyMaterial = GetMaterialFromBody(swBody, configName);
             cMaterial colorModelMaterial = null;
             // A material set on the body is copied into the caller's material, so the caller's
             // object is changed.
-            if (mbModelMaterial != null)
+            if (bodyMaterial != null)
             {
-                modelMaterial.Copy(mbModelMaterial);
+                modelMaterial.Copy(bodyMaterial);
             }
 
             swFace = (Face2)swBody.GetFirstFace();
@@ -81,9 +81,6 @@ namespace Jalvotia
                                 {
                                     ver = (int[])swTessellation.GetFinVertices(fin[y]);
 
-                                    double[] k1 = swTessellation.GetVertexPoint(ver[0]);
-                                    double[] k2 = swTessellation.GetVertexPoint(ver[1]);
-
                                 // The three fins of a facet give six vertex ids, each corner
                                 // twice. Keeping only the first occurrence leaves the three
                                 // corners in fin order.
@@ -118,8 +115,7 @@ namespace Jalvotia
 
             int numErrors = 0;
             int numWarnings = 0;
-            ModelDoc2 swModel = null;
-            swModel = (ModelDoc2)swApp.OpenDoc6(fileName, (int)swDocumentTypes_e.swDocPART,
+            ModelDoc2 swModel = (ModelDoc2)swApp.OpenDoc6(fileName, (int)swDocumentTypes_e.swDocPART,
                  (int)swOpenDocOptions_e.swOpenDocOptions_Silent,
                  configurationName, ref numErrors, ref numWarnings);
             // A file that does not open is reported, and it gives no meshes.
@@ -180,18 +176,18 @@ namespace Jalvotia
 
         public static int AddInstanceToDictionary(Dictionary<string, int> dict, string compName)
         {
-            int empty = GetInstanceNumberFromDictionary(dict, compName);
+            int count = GetInstanceNumberFromDictionary(dict, compName);
             // Stored counts start at 1, so 0 means the name is new. Successive calls return 1, 2,
             // 3 and so on.
-            if (empty == 0)
+            if (count == 0)
             {
                 dict.Add(compName, 1);
                 return 1;
             }
             else
             {
-                dict[compName] = empty + 1;
-                return empty + 1;
+                dict[compName] = count + 1;
+                return count + 1;
             }
 
         }

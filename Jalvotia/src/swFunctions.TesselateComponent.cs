@@ -3,6 +3,7 @@ using SolidWorks.Interop.swconst;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Jalvotia.CommonClasses;
+using JalvotiaSWsrc;
 
 namespace Jalvotia
 {
@@ -12,9 +13,8 @@ namespace Jalvotia
         public static List<cObj> Tesselate( Component2 comp, double scale = 1000)
         {
             List<cObj> ret = new List<cObj>();
-            cObj result = null;
             cMaterial material = GetMaterialFromComponent(comp);
-            result = new cObj(
+            cObj result = new cObj(
                     comp.Name,
                     swFunctions.GetBoundingBox((ModelDoc2)null, scale, comp),
                     swFunctions.Checksum(comp),
@@ -52,13 +52,13 @@ namespace Jalvotia
                     double n9 = norms[i + 8];
 
                     // With the default scale of 1000, a coordinate of 0.025 becomes 25.
-                    result.geometry.AddVertex(new cVertex(x1 * scale, y1 * scale, z1 * scale, 6), 0);
-                    result.geometry.AddVertex(new cVertex(x2 * scale, y2 * scale, z2 * scale, 6), 0);
-                    result.geometry.AddVertex(new cVertex(x3 * scale, y3 * scale, z3 * scale, 6), 0);
+                    result.geometry.AddVertex(new cVertex(x1 * scale, y1 * scale, z1 * scale, (int)cVertexType.Position), 0);
+                    result.geometry.AddVertex(new cVertex(x2 * scale, y2 * scale, z2 * scale, (int)cVertexType.Position), 0);
+                    result.geometry.AddVertex(new cVertex(x3 * scale, y3 * scale, z3 * scale, (int)cVertexType.Position), 0);
 
-                    result.geometry.AddNormal(new cVertex(n1, n2, n3, 6));
-                    result.geometry.AddNormal(new cVertex(n4, n5, n6, 6));
-                    result.geometry.AddNormal(new cVertex(n7, n8, n9, 6));
+                    result.geometry.AddNormal(new cVertex(n1, n2, n3, (int)cVertexType.Position));
+                    result.geometry.AddNormal(new cVertex(n4, n5, n6, (int)cVertexType.Position));
+                    result.geometry.AddNormal(new cVertex(n7, n8, n9, (int)cVertexType.Position));
                 }
             }
 

@@ -81,7 +81,7 @@ namespace Jalvotia
                 bool offsetTransformToCentre = OffsetTransformToCentre(swComp);
                 string transform = GetTransformAsString(swComp.Transform2, parentTransform, scale, bounding, offsetTransformToCentre);
 
-                cRootVersion volume = rootAssembly.AddRootVersion(name, bounding, GetDocumentGUID(swModel, swComp.ReferencedConfiguration), "", false, "", 0, 0, "");
+                cRootVersion version = rootAssembly.AddRootVersion(name, bounding, GetDocumentGUID(swModel, swComp.ReferencedConfiguration), "", false, "", 0, 0, "");
 
                 //not an assembly by default
                 bool isAssembly = false;
@@ -92,40 +92,40 @@ namespace Jalvotia
                 swModel?.ShowConfiguration2(swComp.ReferencedConfiguration);
 
 
-                Log("[ObjectFromComponent]- Version: id:" + volume.versionId, true);
-                Log("[ObjectFromComponent]- Version: name:" + volume.versionName, true);
+                Log("[ObjectFromComponent]- Version: id:" + version.versionId, true);
+                Log("[ObjectFromComponent]- Version: name:" + version.versionName, true);
 
                 SetStatusText(swApp, "Processing " + name);
                 //Collect all docs for saving
                 if ((!DocsToSave.ContainsKey(pathName)) && swModel != null)
                     DocsToSave.Add(pathName, swModel);
 
-                if (volume != null)
+                if (version != null)
                 {
                     // An empty checksum means the version has not been filled in this run. The
                     // checksum, mass figures and properties are computed once per version and
                     // reused by later instances.
-                    if (string.IsNullOrEmpty(volume.versionCadChecksum))
+                    if (string.IsNullOrEmpty(version.versionCadChecksum))
                     {
                         var checksum = Checksum(swModel);
-                        volume.versionCadChecksum = checksum.ToChecksumString(6, 6, 6);
-                        volume.versionCadSystem = CadSystem(swApp);
-                        volume.versionCentreOfMass = checksum.CentreOfMassToString();
-                        volume.versionVolume = checksum.Volume;
-                        volume.versionSurfaceArea = checksum.SurfaceArea;
+                        version.versionCadChecksum = checksum.ToChecksumString(6, 6, 6);
+                        version.versionCadSystem = CadSystem(swApp);
+                        version.versionCentreOfMass = checksum.CentreOfMassToString();
+                        version.versionVolume = checksum.Volume;
+                        version.versionSurfaceArea = checksum.SurfaceArea;
 
                         if (Options.General.includeProperties && swModel != null)
                         {
-                            volume.versionProperties = GetCustomPropertiesWithDefault(swModel, swComp.ReferencedConfiguration, rootAssembly);
+                            version.versionProperties = GetCustomPropertiesWithDefault(swModel, swComp.ReferencedConfiguration, rootAssembly);
                         }
                     }
                     else
                     {
-                        isAssembly = volume.versionIsAssembly;
+                        isAssembly = version.versionIsAssembly;
                         //Already defined as a file
                         if (isAssembly)
                         {
-                            assembly = rootAssembly.GetComponentFromVersionId(volume.versionId);
+                            assembly = rootAssembly.GetComponentFromVersionId(version.versionId);
                         }
                     }
                 }
@@ -135,17 +135,17 @@ namespace Jalvotia
                 {
                     // A component counts as an assembly if its document is one or if its stored
                     // version was already marked as an assembly.
-                    if (((IModelDoc2)swModel).GetType() == (int)swDocumentTypes_e.swDocASSEMBLY || isAssembly)
+                    if (swModel.GetType() == (int)swDocumentTypes_e.swDocASSEMBLY || isAssembly)
                     {
                         var thisAssembly = new cPartOrAssembly();
-                        volume.versionIsAssembly = true;
+                        version.versionIsAssembly = true;
                         // Without a parent, no reference is built, and the object is returned
                         // without being linked anywhere.
                         if (parent != null)
                         {
                             thisAssembly.rootReference = new cReference(
                                 parent.rootReference.childVersionId,
-                                volume.versionId,
+                                version.versionId,
                                 transform,
                                 swComp.Name2,
                                 swComp.GetID(),
@@ -173,12 +173,12 @@ namespace Jalvotia
                 }
 
                 //No data yet -> tesselate
-                if (string.IsNullOrEmpty(volume.versionDracoData))
+                if (string.IsNullOrEmpty(version.versionDracoData))
                 {
                     SetStatusText(swApp, "Tesselating " + name);
                     var objList = Tesselate(swApp, pathName, swComp.ReferencedConfiguration, Options.MeshQuality, bounding);
                     SetStatusText(swApp, "Converting " + name);
-                    finalMesh = objListToPartAssembly(objList, parent as cPartOrAssembly, rootAssembly, volume, transform, swComp.Name2, swComp.IsHidden(false), swComp.GetID(), compPath);
+                    finalMesh = objListToPartAssembly(objList, parent, rootAssembly, version, transform, swComp.Name2, swComp.IsHidden(false), swComp.GetID(), compPath);
                 }
                 else
                 {
@@ -186,7 +186,7 @@ namespace Jalvotia
                     finalMesh = new cPartOrAssembly();
                     if (parent != null)
                     {
-                        finalMesh.rootReference = new cReference(parent.rootReference.childVersionId, volume.versionId, transform, swComp.Name2, swComp.GetID(), "", swComp.IsHidden(false), compPath);
+                        finalMesh.rootReference = new cReference(parent.rootReference.childVersionId, version.versionId, transform, swComp.Name2, swComp.GetID(), "", swComp.IsHidden(false), compPath);
                         parent.AddChild(finalMesh);
                     }
                 }
@@ -340,12 +340,8 @@ namespace Jalvotia
                             if (assemblyComp == null)
                                 continue;
 
-                            //Loaded from file - already has children 
-                            if (assemblyComp.children != null && assemblyComp.children.Count > 0)
-                            {
-                                assemblyComp.children = assemblyComp.children;
-                            }
-                            else
+                            //Loaded from file - already has children; otherwise they are traversed
+                            if (assemblyComp.children == null || assemblyComp.children.Count == 0)
                             {
                                 TraverseComponent(swApp, swChildComp, assemblyComp, rootAssembly, nLevel + 1, swChildComp.Name2);
                             }

@@ -11,6 +11,7 @@ using System.IO;
 using Application = SolidWorks.Interop.sldworks.SldWorks;
 using System.Configuration;
 using Jalvotia.CommonClasses.APIClasses;
+using JalvotiaSWsrc;
 
 namespace Jalvotia
 {
@@ -29,42 +30,42 @@ namespace Jalvotia
             swFunctions.swApp = swApp;
             Options = JalvotiaOptions.Load();
             ModelDoc2 activeDoc = (ModelDoc2)swApp.ActiveDoc;
-            SolidWorks.Interop.sldworks.Configuration ActiveConfig = activeDoc.ConfigurationManager.ActiveConfiguration;
-            Component2 root = (Component2)ActiveConfig.GetRootComponent();
+            SolidWorks.Interop.sldworks.Configuration activeConfig = activeDoc.ConfigurationManager.ActiveConfiguration;
+            Component2 root = (Component2)activeConfig.GetRootComponent();
             // Errors and document ids are static, so they are reset here. Otherwise a previous
             // send would leak into this one.
             errors.Clear();
             doneDocumentIdsToFilename.Clear();
             // A true result stops the send before anything is traversed or uploaded.
-            if (Jalvotia.CommonClasses.Application.CheckVersion(Assembly.GetCallingAssembly(), Jalvotia.CommonClasses.CadSystem.SolidWorks, server, Options.General.debugMode) == true)
+            if (Jalvotia.CommonClasses.Application.CheckVersion(Assembly.GetCallingAssembly(), Jalvotia.CommonClasses.CadSystem.SolidWorks, server, Options.General.debugMode))
             {
                 Log("Upload Latest");
                 return null;
             }
             Log("Started [TraverseActive]");
             Log("[TraverseActive]- Component Title = " + activeDoc.GetTitle());
-            string partDocId = GetDocumentGUID(activeDoc, ActiveConfig.Name);
+            string partDocId = GetDocumentGUID(activeDoc, activeConfig.Name);
             jalvotiaObject.id = partDocId;
             Log("[TraverseActive]- GetProjectOrToolbox");
             List<cProject> projects = new List<cProject>();
             // Fills projects as a side effect, and that list is passed on to ToZip. A null result
             // means nothing was chosen.
-            object obj = Jalvotia.CommonClasses.Application.GetProjectOrToolbox(Options, server,jalvotiaObject, projects);
+            object projectOrToolbox = Jalvotia.CommonClasses.Application.GetProjectOrToolbox(Options, server,jalvotiaObject, projects);
             string projectId = "";
             string toolboxId = "";
             // GetTexture appends to this static list during traversal, so it has to start empty.
             texturePaths.Clear();
-            if (obj == null)
+            if (projectOrToolbox == null)
             {
                 return null;
             }
-            if (obj is cProject)
+            if (projectOrToolbox is cProject)
             {
-                projectId = ((cProject)obj).id;
+                projectId = ((cProject)projectOrToolbox).id;
             }
             else
             {
-                toolboxId = ((cToolboxItem)obj).id;
+                toolboxId = ((cToolboxItem)projectOrToolbox).id;
             }
             Log("[TraverseActive]- ProjectId=" + projectId);
             Log("[TraverseActive]- ToolboxId=" + toolboxId);
@@ -73,10 +74,10 @@ namespace Jalvotia
             {
                 DocsToSave.Clear();
                 string pathName = "";
-                IMathPoint UpVector = GetUpVector(activeDoc);
-                if (UpVector != null)
+                IMathPoint upVector = GetUpVector(activeDoc);
+                if (upVector != null)
                 {
-                    jalvotiaObject.SetUpAxis((double)UpVector.ArrayData[0], (double)UpVector.ArrayData[1], (double)UpVector.ArrayData[2]);
+                    jalvotiaObject.SetUpAxis(upVector.ArrayData[0], upVector.ArrayData[1], upVector.ArrayData[2]);
                 }
                 System.Diagnostics.Stopwatch stopWatch = new System.Diagnostics.Stopwatch();
                 stopWatch.Start();
@@ -89,7 +90,7 @@ namespace Jalvotia
                     pathName = activeDoc.GetTitle();
                 }
                 TraverseModelFeatures(activeDoc, 1);
-                cRootVersion active = jalvotiaObject.AddRootVersion(GetNameFromModel(ActiveConfig.Name, activeDoc), GetBoundingBox(activeDoc, 1000.0, null), partDocId, "", false, "", 0.0, 0.0, "");
+                cRootVersion active = jalvotiaObject.AddRootVersion(GetNameFromModel(activeConfig.Name, activeDoc), GetBoundingBox(activeDoc, 1000.0, null), partDocId, "", false, "", 0.0, 0.0, "");
                 // The checksum, mass figures and properties are only filled in when the version
                 // has no checksum yet.
                 if (active != null && string.IsNullOrEmpty(active.versionCadChecksum))
@@ -116,7 +117,7 @@ namespace Jalvotia
                 {
                     // In Large Design Review the components are not loaded, so traversal could not
                     // read their geometry.
-                    if (isViewOnly(activeDoc, root) == true)
+                    if (isViewOnly(activeDoc, root))
                     {
                         MessageBox.Show("Assembly is opened in Large Design Review mode. Please open again in fully resolved mode to send to Jalvotia.", "Assembly View Only", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return null;
@@ -147,11 +148,11 @@ namespace Jalvotia
                     { 
                         jalvotiaObject.id = toolboxId; 
                     }
-                    string er = getErrors(3);
-                    if (er != "")
+                    string errorText = getErrors(3);
+                    if (errorText != "")
                     {
                         CloseProgress();
-                        if (System.Windows.Forms.MessageBox.Show("There were errors in the conversion. Any component that failed to convert will not appear in your jalvotia project. Would you like to send to jalvotia anyway?\n" + er, "File Errors", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.No)
+                        if (System.Windows.Forms.MessageBox.Show("There were errors in the conversion. Any component that failed to convert will not appear in your jalvotia project. Would you like to send to jalvotia anyway?\n" + errorText, "File Errors", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.No)
                         {
                             // Declining returns the object without zipping or uploading it, so a
                             // non-null result does not mean it was sent.
@@ -163,13 +164,13 @@ namespace Jalvotia
                     SetProgress("Zipping and sending data...", 0, 1, null, null);
                     CloseProgress();
                     SetStatusText(swApp, "Zipping and sending data...");
-                    bool res = jalvotiaObject.ToZip(Options.General.meshFolder, server, true, projectId, texturePaths, Options.General.deleteTempFiles, true, projects, true);
+                    bool sent = jalvotiaObject.ToZip(Options.General.meshFolder, server, true, projectId, texturePaths, Options.General.deleteTempFiles, true, projects, true);
                     // The time is measured up to here, so it includes zipping and upload.
                     stopWatch.Stop();
                     TimeSpan ts = stopWatch.Elapsed;
                     string timetaken = "Time Taken = " + ts.TotalSeconds.ToString() + " sec";
                     SetStatusText(swApp, "Done. " + timetaken);
-                    if (res == true)
+                    if (sent)
                     {
                         if (Options.General.viewInJalvotia)
                         {
@@ -253,14 +254,14 @@ namespace Jalvotia
             {
                 // Scale is inverted, so a ScaleFactor of 2 gives 0.5. A ScaleFactor of 0 gives
                 // double infinity rather than throwing.
-                Jalvotia.CommonClasses.cTexture cTexture = new Jalvotia.CommonClasses.cTexture((string)GetTexturePath(texture), materialName, new cVertex((double)texture.TransX, (double)texture.TransY, 0.0, 6), (cVertex)null, (cVertex)null, 1.0 / texture.ScaleFactor, texture.DecalType);
-                cTexture.Copy(Options.General.meshFolder);
+                cTexture materialTexture = new cTexture(GetTexturePath(texture), materialName, new cVertex(texture.TransX, texture.TransY, 0.0, (int)cVertexType.Position), null, null, 1.0 / texture.ScaleFactor, texture.DecalType);
+                materialTexture.Copy(Options.General.meshFolder);
                 // The path is read after Copy, so the list holds the same path the cTexture keeps.
-                if (!texturePaths.Contains(cTexture.path))
+                if (!texturePaths.Contains(materialTexture.path))
                 {
-                    texturePaths.Add(cTexture.path);
+                    texturePaths.Add(materialTexture.path);
                 }
-                return cTexture;
+                return materialTexture;
             }
             return null;
         }

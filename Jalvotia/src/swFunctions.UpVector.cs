@@ -13,19 +13,19 @@ namespace Jalvotia
         {
             if (doc == null) return null;
 
-            SolidWorks.Interop.sldworks.ModelView mV = doc.ActiveView;
-            if (mV == null || mV.Camera == null)
+            SolidWorks.Interop.sldworks.ModelView view = doc.ActiveView;
+            if (view == null || view.Camera == null)
                 return null;
 
             // The vector is returned as a point.
-            return mV.Camera.GetUpVector().ConvertToPoint();
+            return view.Camera.GetUpVector().ConvertToPoint();
         }
 
         /// <summary>
-        /// Solidworks ComObject의 MaterialProperty를 이용해 cMaterial을 반환합니다.
+        /// Returns the body's SolidWorks material values as a cMaterial.
         /// </summary>
         /// <param name="swBody">Solidworks.Interop.sldworks.Body2 </param>
-        /// <param name="configName">사용되지 않습니다.</param>
+        /// <param name="configName">Not used.</param>
         public static cMaterial GetMaterialFromBody(SolidWorks.Interop.sldworks.Body2 swBody, string configName)
         {
             dynamic materialPropertyValues = swBody.MaterialPropertyValues2;

@@ -74,7 +74,7 @@ namespace SolidWorks.Interop.sldworks
 
         public Curve GetCurve()
         {
-            return new Curve(start, end);
+            return new Curve();
         }
 
         public CurveParamData GetCurveParams3()
@@ -85,21 +85,14 @@ namespace SolidWorks.Interop.sldworks
     }
 
     /// <summary>
-    /// Every edge here is straight: it has line parameters and no circle parameters.
+    /// Every edge here is straight: it has no circle parameters.
     /// </summary>
     public class Curve
     {
-        internal Curve(double[] start, double[] end)
-        {
-            LineParams = new double[] { start[0], start[1], start[2], end[0] - start[0], end[1] - start[1], end[2] - start[2] };
-        }
-
         public object CircleParams
         {
             get { return DBNull.Value; }
         }
-
-        public object LineParams { get; private set; }
     }
 
     public class CurveParamData

@@ -4,7 +4,7 @@ namespace Jalvotia.CommonClasses
 {
     public class cLog
     {
-        static string fileName = "errorlog.txt";
+        static string errorLogFileName = "errorlog.txt";
         static string logFileName = "log.txt";
 
         public static void LogError(string path, string error, Exception ex)
@@ -15,7 +15,7 @@ namespace Jalvotia.CommonClasses
                 s += "\t" + ex.ToString();
             // AppendAllText creates the file if it is missing, and it throws if the path folder
             // does not exist.
-            System.IO.File.AppendAllText(path + @"\" + fileName, s + "\n");
+            System.IO.File.AppendAllText(path + @"\" + errorLogFileName, s + "\n");
         }
         public static void Log(string path, string log)
         {

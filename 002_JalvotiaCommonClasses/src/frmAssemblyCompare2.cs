@@ -189,12 +189,12 @@ namespace Jalvotia.CommonClasses
             }
             cPartOrAssembly component = (cPartOrAssembly)node.Tag;
             bool unmatchedComponents = hasUnmatchedComponents(component);
-            var dictionary = (MultiSelectTreeview)node.TreeView;
+            var treeView = (MultiSelectTreeview)node.TreeView;
             // A fresh TreeNode supplies the default colours. This clears any orange or green left
             // from an earlier state before the new colour is chosen.
-            var test = new TreeNode();
-            node.BackColor = test.BackColor;
-            node.ForeColor = test.ForeColor;
+            var defaultNode = new TreeNode();
+            node.BackColor = defaultNode.BackColor;
+            node.ForeColor = defaultNode.ForeColor;
             if (component.matchedComponent != null)
             {
                 if (unmatchedComponents)
@@ -206,7 +206,7 @@ namespace Jalvotia.CommonClasses
                     node.BackColor = Color.LightGreen;
                 }
             }
-            dictionary.AddNodeToColourDictionary(node);
+            treeView.AddNodeToColourDictionary(node);
         }
         /// <summary>
         /// Colour rule: matched with everything below matched is green; matched with something
@@ -259,13 +259,13 @@ namespace Jalvotia.CommonClasses
             {
                 foreach (cPartOrAssembly child in component.children)
                 {
-                    bool hasUnmatchedComponents2 = this.hasUnmatchedComponents(child);
-                    // Same as !unmatchedOnly || hasUnmatchedComponents2.
-                    if ((unmatchedOnly && hasUnmatchedComponents2) || !unmatchedOnly)
+                    bool childHasUnmatched = this.hasUnmatchedComponents(child);
+                    // Same as !unmatchedOnly || childHasUnmatched.
+                    if ((unmatchedOnly && childHasUnmatched) || !unmatchedOnly)
                     {
                         TreeNode childNode = new TreeNode();
                         node.Nodes.Add(childNode);
-                        populateNode(childNode, child, unmatchedOnly, hasUnmatchedComponents2, selectedComps, selectedNodes, countMatched);
+                        populateNode(childNode, child, unmatchedOnly, childHasUnmatched, selectedComps, selectedNodes, countMatched);
                     }
                 }
             }
@@ -310,7 +310,7 @@ namespace Jalvotia.CommonClasses
             if (node != null)
             {
                 cPartOrAssembly component = (cPartOrAssembly)node.Tag;
-                return ((cPartOrAssembly)component).matchedComponent != null;
+                return component.matchedComponent != null;
             }
             return false;
         }

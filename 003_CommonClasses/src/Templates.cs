@@ -440,7 +440,7 @@ namespace Jalvotia.CommonClasses
             {
                 File.Delete(zipPath);
             }
-            bool del = deleteDataFiles;
+            bool deleteFiles = deleteDataFiles;
             if (projectsToUpdate != null && projectsToUpdate.Count > 0)
             {
                 if (!CompareProjects(projectsToUpdate, autoMatch, allowedDifference))
@@ -452,14 +452,14 @@ namespace Jalvotia.CommonClasses
                     count++;
                     // Data files are deleted only after the last project, because every project's
                     // zip needs the same mesh files.
-                    del = deleteDataFiles && count == projectsToUpdate.Count;
+                    deleteFiles = deleteDataFiles && count == projectsToUpdate.Count;
                     cRootPartOrAssembly assembly = p.getAssemblyStructure();
                     if (assembly != null)
                     {
                         if (p.cadVersion.HasValue) assembly.version = p.cadVersion.Value;
                         // Recursive calls pass no projectsToUpdate, so they take the
                         // single-assembly path.
-                        zipped = assembly.ToZip(dataFolder, server, del, p.id, otherFiles, deleteZipFiles, setStatus) && zipped;
+                        zipped = assembly.ToZip(dataFolder, server, deleteFiles, p.id, otherFiles, deleteZipFiles, setStatus) && zipped;
                     }
                 }
                 return zipped;
@@ -479,14 +479,14 @@ namespace Jalvotia.CommonClasses
                             foreach (string otherFile in otherFiles)
                             {
                                 zip.CreateEntryFromFile(otherFile, Path.GetFileName(otherFile), System.IO.Compression.CompressionLevel.Fastest);
-                                if (del)
+                                if (deleteFiles)
                                     File.Delete(otherFile);
                             }
                         }
                         // The JSON is written only after otherFiles, under its bare file name.
                         zip.CreateEntryFromFile(jsonPath, jsonFileName, System.IO.Compression.CompressionLevel.Fastest);
                         //delete json file
-                        if (del)
+                        if (deleteFiles)
                             File.Delete(jsonPath);
 
                         //add mesh files
@@ -499,7 +499,7 @@ namespace Jalvotia.CommonClasses
                             if (File.Exists(path))
                             {
                                 zip.CreateEntryFromFile(path, fileName, System.IO.Compression.CompressionLevel.Fastest);
-                                if (del)
+                                if (deleteFiles)
                                     File.Delete(path);
                             }
                         }

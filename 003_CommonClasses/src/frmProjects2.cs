@@ -214,8 +214,8 @@ namespace Jalvotia.CommonClasses
         {
             if ((txtAccessKey.Text != "") && (txtAccessKey.Text.Length == 36))
             {
-                Guid test;
-                btnLoginWithKey.Enabled = Guid.TryParse(txtAccessKey.Text, out test);
+                Guid key;
+                btnLoginWithKey.Enabled = Guid.TryParse(txtAccessKey.Text, out key);
             }
             else
             {
@@ -685,9 +685,7 @@ namespace Jalvotia.CommonClasses
                     // Entries with an empty name are skipped, and the comparison ignores case.
                     if (proj.name != "")
                     {
-                        var projBName = proj.name;
-
-                        if (nameToCheck.ToUpper() == projBName.ToUpper())
+                        if (nameToCheck.ToUpper() == proj.name.ToUpper())
                         {
                             return NameCheckEnum.Exists;
                         }
@@ -738,7 +736,7 @@ namespace Jalvotia.CommonClasses
         private bool CheckSelectedProjects()
         {
             string notOnLatestProjectNames = "";
-            var goOkay = projectsToUpdate.Count > 0;
+            var proceed = projectsToUpdate.Count > 0;
             if (assemblyToUpload != null)
             {
                 if (projectsToUpdate.Count > 0) 
@@ -759,12 +757,12 @@ namespace Jalvotia.CommonClasses
 
                     if (notOnLatestProjectNames != "")
                     {
-                        goOkay = (MessageBox.Show("The following projects were originally created with different assemblies than the current. This could cause undesired results, do you want to continue?\n" +
+                        proceed = (MessageBox.Show("The following projects were originally created with different assemblies than the current. This could cause undesired results, do you want to continue?\n" +
                                             notOnLatestProjectNames, "Project Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes);
                     }
                 }
             }
-            return goOkay;
+            return proceed;
         }
 
 
@@ -1201,21 +1199,21 @@ namespace Jalvotia.CommonClasses
             {
                 if ((options.Project.cadScaleFactor.GetValueOrDefault() == 0) || (options.Project.cadVersion.GetValueOrDefault() == 0))
                 {
-                    var ass = server.GetLatestAssembly(assemblyToUpload.id, options.Project.id, true);
-                    if (ass != null && ass.projectId == options.Project.id)
+                    var latestAssembly = server.GetLatestAssembly(assemblyToUpload.id, options.Project.id, true);
+                    if (latestAssembly != null && latestAssembly.projectId == options.Project.id)
                     {
-                        assemblyToUpload.version = ass.version + 1;
-                        assemblyToUpload.scaleFactor = ass.scaleFactor;
+                        assemblyToUpload.version = latestAssembly.version + 1;
+                        assemblyToUpload.scaleFactor = latestAssembly.scaleFactor;
                         options.Project.cadScaleFactor = assemblyToUpload.scaleFactor;
                         options.Project.cadVersion = assemblyToUpload.version;
                     }
                     else
                     {
-                        ass = server.GetLatestAssembly(options.Project.cadId, options.Project.id, true);
-                        if (ass != null && ass.projectId == options.Project.id)
+                        latestAssembly = server.GetLatestAssembly(options.Project.cadId, options.Project.id, true);
+                        if (latestAssembly != null && latestAssembly.projectId == options.Project.id)
                         {
-                            assemblyToUpload.version = ass.version + 1;
-                            assemblyToUpload.scaleFactor = ass.scaleFactor;
+                            assemblyToUpload.version = latestAssembly.version + 1;
+                            assemblyToUpload.scaleFactor = latestAssembly.scaleFactor;
                             options.Project.cadScaleFactor = assemblyToUpload.scaleFactor;
                             options.Project.cadVersion = assemblyToUpload.version;
                         }
@@ -1374,28 +1372,28 @@ namespace Jalvotia.CommonClasses
                 if ((options.Project.cadScaleFactor.GetValueOrDefault() == 0)
                     || (options.Project.cadVersion.GetValueOrDefault() == 0))
                 {
-                    var ass = server.GetLatestAssembly(assemblyToUpload.id, options.Project.id, true);
+                    var latestAssembly = server.GetLatestAssembly(assemblyToUpload.id, options.Project.id, true);
                     // A result counts only if it belongs to this project. The new version is the
                     // latest plus one, so a latest of 3 shows 4. The values are cached on the
                     // project so the next selection skips the server.
-                    if (ass != null && ass.projectId == options.Project.id)
+                    if (latestAssembly != null && latestAssembly.projectId == options.Project.id)
                     {
-                        assemblyToUpload.version = ass.version + 1;
-                        assemblyToUpload.scaleFactor = ass.scaleFactor;
+                        assemblyToUpload.version = latestAssembly.version + 1;
+                        assemblyToUpload.scaleFactor = latestAssembly.scaleFactor;
                         options.Project.cadScaleFactor = assemblyToUpload.scaleFactor;
                         options.Project.cadVersion = assemblyToUpload.version;
-                        options.Project.setAssemblyStructure(ass);
+                        options.Project.setAssemblyStructure(latestAssembly);
                     }
                     else
                     {
-                        ass = server.GetLatestAssembly(options.Project.cadId, options.Project.id, true);
-                        if (ass != null && ass.projectId == options.Project.id)
+                        latestAssembly = server.GetLatestAssembly(options.Project.cadId, options.Project.id, true);
+                        if (latestAssembly != null && latestAssembly.projectId == options.Project.id)
                         {
-                            assemblyToUpload.version = ass.version + 1;
-                            assemblyToUpload.scaleFactor = ass.scaleFactor;
+                            assemblyToUpload.version = latestAssembly.version + 1;
+                            assemblyToUpload.scaleFactor = latestAssembly.scaleFactor;
                             options.Project.cadScaleFactor = assemblyToUpload.scaleFactor;
                             options.Project.cadVersion = assemblyToUpload.version;
-                            options.Project.setAssemblyStructure(ass);
+                            options.Project.setAssemblyStructure(latestAssembly);
                         }
                     }
                 }
